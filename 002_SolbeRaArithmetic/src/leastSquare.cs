@@ -54,10 +54,8 @@ namespace SolbeRa.Arithmetic
 
             for (int i = 0; i < length; i++)
             {
-                // A zero base with a nonzero power adds 1 here, not 0.
-                if ((arr1[i] != 0 || n1 != 0) && (arr2[i] != 0 || n2 != 0))
-                    s = s + Math.Pow(arr1[i], n1) * Math.Pow(arr2[i], n2);
-                else s++;
+                // Math.Pow gives 1 for 0^0, so a zero base with power 0 keeps the other factor.
+                s = s + Math.Pow(arr1[i], n1) * Math.Pow(arr2[i], n2);
             }
 
             return s;

@@ -1,3 +1,5 @@
+using ChromaticityAlogrithm.Standard_Illuminant.Standard_Illuminant;
+
 namespace ChromaticityAlogrithm.Standard_Illuminant.StandardIlluminant
 {
     public sealed class StandardIlluminant1964D65 : IStandardIlluminant
@@ -5,37 +7,37 @@ namespace ChromaticityAlogrithm.Standard_Illuminant.StandardIlluminant
         /// <summary>
         /// White-point tristimulus values, normalised so Y is 100.
         /// </summary>
-        public double get_X()
+        public double X
         {
-            return 94.810;
+            get { return 94.810; }
         }
 
-        public double get_Y()
+        public double Y
         {
-            return 100;
+            get { return 100; }
         }
 
-        public double get_Z()
+        public double Z
         {
-            return 107.310;
+            get { return 107.310; }
         }
 
         /// <summary>
         /// Chromaticity coordinates; x, y and z sum to 1, each being X, Y or Z divided by X+Y+Z.
         /// </summary>
-        public double get_x()
+        public double x
         {
-            return 0.313816;
+            get { return 0.313816; }
         }
 
-        public double get_y()
+        public double y
         {
-            return 0.330994;
+            get { return 0.330994; }
         }
 
-        public double get_z()
+        public double z
         {
-            return 0.355190;
+            get { return 0.355190; }
         }
     }
 }
