@@ -1543,25 +1543,25 @@ namespace DXWindowsApplication2
         {
             switch (m)
             {
-                case MeasurementPatternType.originPattern:
+                case MeasurementPatternType.OriginPattern:
                     axisControl.SetOriginMode();
                     break;
-                case MeasurementPatternType.irradiancePattern:
+                case MeasurementPatternType.IrradiancePattern:
                     axisControl.SetMBKMode();
                     break;
-                case MeasurementPatternType.reflectionPattern:
+                case MeasurementPatternType.ReflectionPattern:
                     axisControl.SetRMode();
                     break;
-                case MeasurementPatternType.transmissionPattern:
+                case MeasurementPatternType.TransmissionPattern:
                     axisControl.SetTMode();
                     break;
-                case MeasurementPatternType.absorbpattern:
+                case MeasurementPatternType.AbsorbPattern:
                     axisControl.SetAMode();
                     break;
-                case MeasurementPatternType.absorbancePattern:
+                case MeasurementPatternType.AbsorbancePattern:
                     axisControl.SetAbMode();
                     break;
-                case MeasurementPatternType.withoutBkPattern:
+                case MeasurementPatternType.WithoutBKPattern:
                     axisControl.SetIrMode();
                     break;
             }

@@ -678,13 +678,13 @@ namespace DXWindowsApplication2
                 switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
                 {
                     case "Spec":
-                        fileManager.SaveAsXML(ViewState.SPECTRUM, saveFileDialog.FileName, spectrumViewList[viewPageIndexList[selectedPageIndex]].GetSeriesInfoList(), spectrumViewList[viewPageIndexList[selectedPageIndex]].GetChartList());
+                        fileManager.SaveAsXML(ViewState.spectrum, saveFileDialog.FileName, spectrumViewList[viewPageIndexList[selectedPageIndex]].GetSeriesInfoList(), spectrumViewList[viewPageIndexList[selectedPageIndex]].GetChartList());
                         break;
                     case "Rama":
-                        fileManager.SaveAsXML(ViewState.RAMAN, saveFileDialog.FileName, ramanViewList[viewPageIndexList[selectedPageIndex]].GetSeriesInfoList(), ramanViewList[viewPageIndexList[selectedPageIndex]].GetChartList());
+                        fileManager.SaveAsXML(ViewState.raman, saveFileDialog.FileName, ramanViewList[viewPageIndexList[selectedPageIndex]].GetSeriesInfoList(), ramanViewList[viewPageIndexList[selectedPageIndex]].GetChartList());
                         break;
                     case "Chro":
-                        fileManager.SaveAsXML(ViewState.CHROMA, saveFileDialog.FileName, chromaViewList[viewPageIndexList[selectedPageIndex]].GetSeriesInfoList(), chromaViewList[viewPageIndexList[selectedPageIndex]].GetChartList());
+                        fileManager.SaveAsXML(ViewState.chroma, saveFileDialog.FileName, chromaViewList[viewPageIndexList[selectedPageIndex]].GetSeriesInfoList(), chromaViewList[viewPageIndexList[selectedPageIndex]].GetChartList());
                         break;
                     case "Sequ":
                         if (timeSequenceView != null)
@@ -692,7 +692,7 @@ namespace DXWindowsApplication2
                             // An unlinked Sequence view writes nothing, even though a file name
                             // has already been chosen.
                             if (timeSequenceView.SpectrumViewMeasurementPatternIndex != -1)
-                                fileManager.SaveAsXML(ViewState.SEQUENCE, saveFileDialog.FileName, timeSequenceView.GetSeriesInfoList(),timeSequenceView.GetChartList());
+                                fileManager.SaveAsXML(ViewState.sequence, saveFileDialog.FileName, timeSequenceView.GetSeriesInfoList(),timeSequenceView.GetChartList());
                         }
                         break;
                     default:

@@ -267,18 +267,18 @@ namespace DXWindowsApplication2
                 // For any other kind, no view is added and the series read are not shown.
                 switch (fileManager.Open(openFileDialog.FileName, ref openSeriesInfoList))
                 {
-                    case ViewState.SpectrumView:
+                    case ViewState.spectrum:
                         // The next line looks the view up through selectedPageIndex, so the add
                         // handler must leave the new page selected. Otherwise the data lands in a
                         // different view.
                         addSpectrum_ItemClick(null, null);
                         spectrumViewList[viewPageIndexList[selectedPageIndex]].SetOpenSeriesInfoList(openSeriesInfoList);
                         break;                    
-                    case ViewState.RamanView:
+                    case ViewState.raman:
                         addRaman_ItemClick(null, null);
                         ramanViewList[viewPageIndexList[selectedPageIndex]].SetOpenSeriesInfoList(openSeriesInfoList);
                         break;
-                    case ViewState.CIEView:
+                    case ViewState.chroma:
                         cieView_ItemClick(null, null);
                         chromaViewList[viewPageIndexList[selectedPageIndex]].SetOpenSeriesInfoList(openSeriesInfoList);
                         break;
@@ -297,15 +297,15 @@ namespace DXWindowsApplication2
                 IList<ISeriesInfo> openSeriesInfoList = new List<ISeriesInfo>();
                 switch (fileManager.Open(FileName, ref openSeriesInfoList))
                 {
-                    case ViewState.SpectrumView:
+                    case ViewState.spectrum:
                         addSpectrum_ItemClick(null, null);
                         spectrumViewList[viewPageIndexList[selectedPageIndex]].SetOpenSeriesInfoList(openSeriesInfoList);
                         break;
-                    case ViewState.RamanView:
+                    case ViewState.raman:
                         addRaman_ItemClick(null, null);
                         ramanViewList[viewPageIndexList[selectedPageIndex]].SetOpenSeriesInfoList(openSeriesInfoList);
                         break;
-                    case ViewState.CIEView:
+                    case ViewState.chroma:
                         cieView_ItemClick(null, null);
                         chromaViewList[viewPageIndexList[selectedPageIndex]].SetOpenSeriesInfoList(openSeriesInfoList);
                         break;

@@ -79,22 +79,22 @@ namespace DXWindowsApplication2
 						modeGallery.Gallery.Groups[0].Items[1].MakeVisible();
 						modeGallery.Gallery.Groups[0].Items[1].Checked = true;
 						morphoControl.SetMeasurementPattern(measurementPatternIndex,
-							SolbeRa.MorphoControl.MeasurementPatternType.LightBK);
+							SolbeRa.MorphoControl.MeasurementPatternType.WithoutBKPattern);
 						switch(viewTab.SelectedTabPage.Text.Substring(0, 4).ToString())
 						{
 							case "Spec":
-								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.LightBK);
+								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.WithoutBKPattern);
 								spectrumViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = spectrumViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 								break;
 							case "Rama":
-								ramanViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.LightBK);
+								ramanViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.WithoutBKPattern);
 								ramanViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = ramanViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 
 								break;
 							case "Chro":
-								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.LightBK);
+								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.WithoutBKPattern);
 								chromaViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = chromaViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 
@@ -120,18 +120,18 @@ namespace DXWindowsApplication2
 						modeGallery.Gallery.Groups[0].Items[2].MakeVisible();
 						modeGallery.Gallery.Groups[0].Items[2].Checked = true;
 						morphoControl.SetMeasurementPattern(measurementPatternIndex,
-							SolbeRa.MorphoControl.MeasurementPatternType.ReflectPattern);
+							SolbeRa.MorphoControl.MeasurementPatternType.ReflectionPattern);
 						switch(viewTab.SelectedTabPage.Text.Substring(0, 4).ToString())
 						{
 							// Only spectrum and colour views follow this mode. A Raman tab keeps
 							// its previous view mode while the device pattern changes.
 							case "Spec":
-								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.ReflectPattern);
+								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.ReflectionPattern);
 								spectrumViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = spectrumViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 								break;
 							case "Chro":
-								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.ReflectPattern);
+								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.ReflectionPattern);
 								chromaViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = chromaViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 								break;
@@ -154,17 +154,17 @@ namespace DXWindowsApplication2
 						modeGallery.Gallery.Groups[0].Items[3].MakeVisible();
 						modeGallery.Gallery.Groups[0].Items[3].Checked = true;
 						morphoControl.SetMeasurementPattern(measurementPatternIndex,
-							SolbeRa.MorphoControl.MeasurementPatternType.TransPattern);
+							SolbeRa.MorphoControl.MeasurementPatternType.TransmissionPattern);
 						switch(viewTab.SelectedTabPage.Text.Substring(0, 4).ToString())
 						{
 							case "Spec":
-								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.TransPattern);
+								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.TransmissionPattern);
 								spectrumViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = spectrumViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 
 								break;
 							case "Chro":
-								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.TransPattern);
+								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.TransmissionPattern);
 								chromaViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = chromaViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 
@@ -188,17 +188,17 @@ namespace DXWindowsApplication2
 						modeGallery.Gallery.Groups[0].Items[4].MakeVisible();
 						modeGallery.Gallery.Groups[0].Items[4].Checked = true;
 						morphoControl.SetMeasurementPattern(measurementPatternIndex,
-							SolbeRa.MorphoControl.MeasurementPatternType.IntakePattern);
+							SolbeRa.MorphoControl.MeasurementPatternType.AbsorbPattern);
 						switch(viewTab.SelectedTabPage.Text.Substring(0, 4).ToString())
 						{
 							case "Spec":
-								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.IntakePattern);
+								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.AbsorbPattern);
 								spectrumViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = spectrumViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 
 								break;
 							case "Chro":
-								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.IntakePattern);
+								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.AbsorbPattern);
 								chromaViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = chromaViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 
@@ -222,16 +222,16 @@ namespace DXWindowsApplication2
 						modeGallery.Gallery.Groups[0].Items[5].MakeVisible();
 						modeGallery.Gallery.Groups[0].Items[5].Checked = true;
 						morphoControl.SetMeasurementPattern(measurementPatternIndex,
-							SolbeRa.MorphoControl.MeasurementPatternType.AbsorbPattern);
+							SolbeRa.MorphoControl.MeasurementPatternType.AbsorbancePattern);
 						switch(viewTab.SelectedTabPage.Text.Substring(0, 4).ToString())
 						{
 							case "Spec":
-								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.AbsorbPattern);
+								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.AbsorbancePattern);
 								spectrumViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = spectrumViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 								break;
 							case "Chro":
-								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.AbsorbPattern);
+								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.AbsorbancePattern);
 								chromaViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = chromaViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 								break;
@@ -253,22 +253,22 @@ namespace DXWindowsApplication2
 						modeGallery.Gallery.Groups[0].Items[6].MakeVisible();
 						modeGallery.Gallery.Groups[0].Items[6].Checked = true;
 						morphoControl.SetMeasurementPattern(measurementPatternIndex,
-							SolbeRa.MorphoControl.MeasurementPatternType.IrrPattern);
+							SolbeRa.MorphoControl.MeasurementPatternType.IrradiancePattern);
 						switch(viewTab.SelectedTabPage.Text.Substring(0, 4).ToString())
 						{
 							case "Spec":
-								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.IrrPattern);
+								spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.IrradiancePattern);
 								spectrumViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = spectrumViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 								break;
 							case "Rama":
-								ramanViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.IrrPattern);
+								ramanViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.IrradiancePattern);
 								ramanViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = ramanViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 
 								break;
 							case "Chro":
-								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.IrrPattern);
+								chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.IrradiancePattern);
 								chromaViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 								yRange = chromaViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 
@@ -397,7 +397,7 @@ namespace DXWindowsApplication2
 			if(morphoControl.GetMeasurementPatternType(measurementPatternIndex) == "OriginPattern")
 			{
 				morphoControl.SetMeasurementPattern(measurementPatternIndex,
-					SolbeRa.MorphoControl.MeasurementPatternType.LightBK);
+					SolbeRa.MorphoControl.MeasurementPatternType.WithoutBKPattern);
 
 				// Only items 0 and 1 are toggled, because raw mode was the checked item to get
 				// here.
@@ -409,19 +409,19 @@ namespace DXWindowsApplication2
 				switch(viewTab.SelectedTabPage.Text.Substring(0, 4))
 				{
 					case "Spec":
-						spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.LightBK);
+						spectrumViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.WithoutBKPattern);
 						spectrumViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 						yRange = spectrumViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 						spectrumViewList[viewPageIndexList[selectedPageIndex]].RefreshSeriesInfo();
 						break;
 					case "Rama":
-						ramanViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.LightBK);
+						ramanViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.WithoutBKPattern);
 						ramanViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 						yRange = ramanViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 						ramanViewList[viewPageIndexList[selectedPageIndex]].RefreshSeriesInfo();
 						break;
 					case "Chro":
-						chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.LightBK);
+						chromaViewList[viewPageIndexList[selectedPageIndex]].SetMode(SolbeRa.MorphoControl.MeasurementPatternType.WithoutBKPattern);
 						chromaViewList[viewPageIndexList[selectedPageIndex]].ResetSeriesInfo();
 						yRange = chromaViewList[viewPageIndexList[selectedPageIndex]].GetYDefaultRange();
 						chromaViewList[viewPageIndexList[selectedPageIndex]].RefreshSeriesInfo();

@@ -90,7 +90,7 @@ namespace DXWindowsApplication2
 
                         // The result of AddMeasurementPattern minus one is used as the new
                         // pattern's index. For example, a return of 3 gives index 2.
-                        measurementPatternIndex = morphoControl.AddMeasurementPattern(MeasurementPatternType.sample) - 1;
+                        measurementPatternIndex = morphoControl.AddMeasurementPattern(MeasurementPatternType.OriginPattern) - 1;
                         // measurementPatternIndexList gets one entry per new tab, in the order the
                         // tabs are added.
                         measurementPatternIndexList.Add(measurementPatternIndex);
@@ -117,7 +117,7 @@ namespace DXWindowsApplication2
                 {
                     StopDetect();
                     spectrumPageIndex = -1;
-                    measurementPatternIndex = morphoControl.AddMeasurementPattern(MeasurementPatternType.sample) - 1;
+                    measurementPatternIndex = morphoControl.AddMeasurementPattern(MeasurementPatternType.OriginPattern) - 1;
                     measurementPatternIndexList.Add(measurementPatternIndex);
                     modeGallery.Gallery.Groups[0].Items[0].Checked = true;//click scan
                     AddSpectrumView(measurementPatternIndex);
@@ -151,7 +151,7 @@ namespace DXWindowsApplication2
                     }
                 }
                
-                measurementPatternIndex = morphoControl.AddMeasurementPattern(MeasurementPatternType.sample) - 1;
+                measurementPatternIndex = morphoControl.AddMeasurementPattern(MeasurementPatternType.OriginPattern) - 1;
                 measurementPatternIndexList.Add(measurementPatternIndex);
                 modeGallery.Gallery.Groups[0].Items[0].Checked = true;//click scan
                 AddSpectrumView(measurementPatternIndex);//创建新的Spectrum View
@@ -418,12 +418,12 @@ namespace DXWindowsApplication2
                     // on tabs and patterns sharing one order.
                     if (morphoControl.GetMeasurementPatternType(i) != "OriginPattern")
                     {
-                        morphoControl.SetMeasurementPattern(i, MeasurementPatternType.sample);
+                        morphoControl.SetMeasurementPattern(i, MeasurementPatternType.OriginPattern);
                         switch (tabName)
                         {
                             case "Spec":
                                 spectrumViewList[viewPageIndexList[selectedPageIndex]].SetTimerEnable(false);
-                                spectrumViewList[viewPageIndexList[i]].SetMode(MeasurementPatternType.sample);
+                                spectrumViewList[viewPageIndexList[i]].SetMode(MeasurementPatternType.OriginPattern);
                                 spectrumViewList[viewPageIndexList[i]].ResetSeriesInfo();
                                 // yRange is overwritten for each reset tab, so the axis gets the
                                 // range of the last one. If no tab is reset, it stays 0 to 0.
@@ -431,12 +431,12 @@ namespace DXWindowsApplication2
                                 break;
                             case "Rama":
                                 ramanViewList[viewPageIndexList[selectedPageIndex]].SetTimerEnable(false);
-                                ramanViewList[viewPageIndexList[i]].SetMode(MeasurementPatternType.sample);
+                                ramanViewList[viewPageIndexList[i]].SetMode(MeasurementPatternType.OriginPattern);
                                 ramanViewList[viewPageIndexList[i]].ResetSeriesInfo();
                                 yRange = ramanViewList[viewPageIndexList[i]].GetYRange();
                                 break;
                             case "Chro":
-                                chromaViewList[viewPageIndexList[i]].SetMode(MeasurementPatternType.sample);
+                                chromaViewList[viewPageIndexList[i]].SetMode(MeasurementPatternType.OriginPattern);
                                 chromaViewList[viewPageIndexList[i]].ResetSeriesInfo();
                                 yRange = chromaViewList[viewPageIndexList[i]].GetYRange();
                                 break;

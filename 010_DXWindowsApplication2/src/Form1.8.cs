@@ -38,11 +38,6 @@ namespace DXWindowsApplication2
         /// </summary>
         public void ClearSequenceSet()
         {
-            addRemainderData.EditValue = false;
-            limitedRange.EditValue = false;
-            countOfSequence.EditValue = 2;
-            xAxisFixedIndex.EditValue = 0;
-            volumetricScale.EditValue = 100;
             fixedUnit.EditValue = "s";
             intervalTimer.Down = true;
             timeTimer.Down = false;

@@ -312,23 +312,23 @@ namespace DXWindowsApplication2
             switch (combobox.SelectedIndex)
             {
                 case 0:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.InternalSinglePulse);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.software);
                     break;
                 case 1:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.Synchronization);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.synchronous);
                     break;
                 case 2:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.SoftwareTrigger);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.level);
                     break;
                 case 3:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.HardwareTrigger);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.posedge);
                     break;
                 case 4:
                     if (morphoControl.GetSpectrometerName(measurementPatternIndex, specView.FocusedRowHandle).ToUpper() == "PG2000-PRO-ES")
-                        morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.SCAN);
+                        morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.negedge);
                     else
                     {
-                        morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.Synchronization);
+                        morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, SolbeRa.MorphoControl.TriggerControlMode.synchronous);
                         comboTriggerMode.SelectedIndex = 1;
                     }
                     break;

@@ -206,7 +206,7 @@ namespace DXWindowsApplication2 {
                 case "Chro":
                     chromaViewList[viewPageIndexList[selectedPageIndex]].CheckZoomStateClear();
                     break;
-                case "Seque":
+                case "Sequ":
                     timeSequenceView.CheckZoomStateClear();
                     break;
                 default:
@@ -394,11 +394,11 @@ namespace DXWindowsApplication2 {
                     // values.
                     if (n == 1) {
                         switch (morphoControl.GetTriggerMode(measurementPatternIndex, selectedSpecIndex)) {
-                            case TriggerControlMode.FreeRun: comboTriggerMode.SelectedIndex = 0; break;
-                            case TriggerControlMode.SoftwareTrigger: comboTriggerMode.SelectedIndex = 1; break;
-                            case TriggerControlMode.HardwareTrigger: comboTriggerMode.SelectedIndex = 2; break;
-                            case TriggerControlMode.SynchronousTrigger: comboTriggerMode.SelectedIndex = 3; break;
-                            case TriggerControlMode.FreeRunOnce: comboTriggerMode.SelectedIndex = 4; break;
+                            case TriggerControlMode.software: comboTriggerMode.SelectedIndex = 0; break;
+                            case TriggerControlMode.synchronous: comboTriggerMode.SelectedIndex = 1; break;
+                            case TriggerControlMode.level: comboTriggerMode.SelectedIndex = 2; break;
+                            case TriggerControlMode.posedge: comboTriggerMode.SelectedIndex = 3; break;
+                            case TriggerControlMode.negedge: comboTriggerMode.SelectedIndex = 4; break;
                         }
                         checkEdit1.EditValue = irradianceState[selectedSpecIndex];
                         IList<String> path = morphoControl.GetIrradianceFilename(measurementPatternIndex, selectedSpecIndex);
@@ -755,19 +755,19 @@ namespace DXWindowsApplication2 {
             // changes nothing.
             switch (((ComboBoxEdit)sender).SelectedIndex) {
                 case 0:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.FreeRun);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.software);
                     break;
                 case 1:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.SoftwareTrigger);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.synchronous);
                     break;
                 case 2:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.HardwareTrigger);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.level);
                     break;
                 case 3:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.SynchronousTrigger);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.posedge);
                     break;
                 case 4:
-                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.FreeRunOnce);
+                    morphoControl.SetTriggerMode(measurementPatternIndexList[selectedPageIndex], specView.FocusedRowHandle, TriggerControlMode.negedge);
                     break;
             }
         }
