@@ -45,7 +45,7 @@ namespace SolbeRa.MorphoControl
         /// </summary>
         /// <param name="viewState">
         /// 由於model 欲儲存為XML檔的資料型態，
-        /// 目前共有3種，分別以 ViewState 列舉物件內集中儲存。
+        /// 目前共有4種，分別以 ViewState 列舉物件內集中儲存。
         /// </param>
         /// <param name="fileName">欲儲存的檔名</param>
         /// <param name="seriesInfoLi">儲存序列資訊</param>
@@ -55,8 +55,7 @@ namespace SolbeRa.MorphoControl
                                 IList<ISeriesInfo> seriesInfoLi, 
                                 IList<IList<String>> chartList)
         {
-            // Only the three listed view states have a writer. Any other value returns without
-            // creating a file.
+            // Each view state has its writer. Any other value returns without creating a file.
             switch (viewState)
             {
                 case ViewState.spectrum:
@@ -67,6 +66,9 @@ namespace SolbeRa.MorphoControl
                     break;
                 case ViewState.chroma:
                     xmlController = new ChromaXMLController();
+                    break;
+                case ViewState.sequence:
+                    xmlController = new SequenceXMLController();
                     break;
                 default:
                     return;

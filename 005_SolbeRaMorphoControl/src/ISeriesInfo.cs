@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SolbeRa.Spectrometer;
+using SolbeRa;
 
 namespace SolbeRa.MorphoControl
 {

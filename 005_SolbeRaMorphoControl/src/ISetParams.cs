@@ -1,4 +1,4 @@
-using SolbeRa.Spectrometer;
+using SolbeRa;
 
 namespace SolbeRa.MorphoControl
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SolbeRa.Spectrometer;
+using SolbeRa;
 
 namespace SolbeRa.MorphoControl
 {

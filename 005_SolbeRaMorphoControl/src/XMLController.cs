@@ -47,9 +47,11 @@ namespace SolbeRa.MorphoControl
             // subclass.
             xmlDoc.Load(s);
             XmlNamespaceManager xn = new XmlNamespaceManager(xmlDoc.NameTable);
-            // The root must be in this namespace; a root with the same name but no namespace is
-            // not matched.
+            // Each root is matched in the namespace its controller writes; a root with the same
+            // name but no namespace is not matched.
             xn.AddNamespace("ns","http://www.spectrum-view.example/morpho");
+            xn.AddNamespace("sp", "http://schemas.spectra.example/morpho");
+            xn.AddNamespace("sq", "http://www.solbera.example/morpho");
             if (xmlDoc.SelectSingleNode("/ns:SpectrumView",xn) != null)
             {
                 v = ViewState.spectrum;
@@ -57,7 +59,7 @@ namespace SolbeRa.MorphoControl
                 c.ReadXML(s, ref seriesInformationList);
             }
             else
-                if (xmlDoc.SelectSingleNode("/ns:RamanView",xn) != null)
+                if (xmlDoc.SelectSingleNode("/sp:RamanView",xn) != null)
                 {
                     v = ViewState.raman;
                     c = new RamanXMLController();
@@ -65,12 +67,19 @@ namespace SolbeRa.MorphoControl
 
                 }
                 else
-                    if (xmlDoc.SelectSingleNode("/ns:ChromaView", xn) != null)
+                    if (xmlDoc.SelectSingleNode("/sp:ChromaView", xn) != null)
                     {
                         v = ViewState.chroma;
                         c = new ChromaXMLController();
                         c.ReadXML(s, ref seriesInformationList);
                     }
+                    else
+                        if (xmlDoc.SelectSingleNode("/sq:SequenceView", xn) != null)
+                        {
+                            v = ViewState.sequence;
+                            c = new SequenceXMLController();
+                            c.ReadXML(s, ref seriesInformationList);
+                        }
             return v;
         }
     }
