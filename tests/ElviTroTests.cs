@@ -23,7 +23,7 @@ namespace Tests
             var removed = new ManualResetEventSlim();
             table.spectrometerTableAttached += (s, e) => attached.Set();
             table.spectrometerTableRemoved += (s, e) => removed.Set();
-            Assert.Equal(1, table.Count);
+            Assert.Single(table.Keys);
             Assert.True(table.ContainsKey("FX00000002"));
             Assert.Equal("FX", table.GetSpectrometerName("FX00000002"));
 
@@ -36,7 +36,7 @@ namespace Tests
 
             File.WriteAllText(file, "FX FX00000002\n");
             Assert.True(removed.Wait(10000));
-            Assert.Equal(1, table.Count);
+            Assert.Single(table.Keys);
             Assert.False(table.ContainsKey("NV00000002"));
         }
 
