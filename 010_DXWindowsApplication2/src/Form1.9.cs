@@ -184,8 +184,7 @@ namespace DXWindowsApplication2
             {
               
                 object missing = System.Reflection.Missing.Value;
-                Microsoft.Office.Interop.Excel.Application appexcel = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(
-                                Type.GetTypeFromProgID("Excel.Application"));
+                Microsoft.Office.Interop.Excel.Application appexcel = (Microsoft.Office.Interop.Excel.Application)Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application");
                 appexcel.Application.Workbooks.Add(true);
                 Microsoft.Office.Interop.Excel._Workbook b = appexcel.ActiveWorkbook;
                 Microsoft.Office.Interop.Excel._Worksheet a = (Microsoft.Office.Interop.Excel._Worksheet)b.ActiveSheet;

@@ -41,6 +41,24 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
+    /// <summary>
+    /// The application object that the ProgID "Excel.Application" creates.
+    /// </summary>
+    public interface Application
+    {
+        Application Application { get; }
+
+        Workbooks Workbooks { get; }
+
+        Workbook ActiveWorkbook { get; }
+
+        void Quit();
+    }
+
+    public interface Workbook : _Workbook
+    {
+    }
+
     [ComImport]
     [Guid("000208DA-0000-0000-C000-000000000046")]
     [TypeIdentifier]
