@@ -12,11 +12,9 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using System.Data.OleDb;
 using SolbeRa.ArithmeticLib;
-using Steema.TeeChart.Tools;
 using SolbeRa.OperateFileLib;
 using SolbeRa.MorphoControlLib;
 using System.Text.RegularExpressions;
-using Steema.TeeChart.Tools.Math;
 using DownLoadImage;
 using DevExpress.XtraBars.Docking;
 

@@ -5,12 +5,10 @@ using System.Runtime.InteropServices;
 namespace TeeChart
 {
     /// <summary>
-    /// Embedded interop type: the Guid must equal the chart library's interface ID so the runtime
-    /// treats copies of this interface as one type.
+    /// The Guid must equal the chart library's interface ID.
     /// </summary>
     [ComImport]
     [Guid("F2A35F84-A32B-447E-B11A-76EA1EA9BCC7")]
-    [TypeIdentifier]
     public interface IPen
     {
 
@@ -26,7 +24,6 @@ namespace TeeChart
     }
     [ComImport]
     [Guid("73C6999E-FF7F-4276-93CD-C4A09C6584E6")]
-    [TypeIdentifier]
     public interface IPrinter
     {
         [DispId(28)]
@@ -35,7 +32,6 @@ namespace TeeChart
 
     [ComImport]
     [Guid("F987DBFF-BF04-47BC-84C1-ADAC64C022DE")]
-    [TypeIdentifier]
     public interface ISeries
     { [DispId(1)]
         bool Active { get; [param: In] set; }
@@ -92,7 +88,6 @@ namespace TeeChart
 
     [ComImport]
     [Guid("0DA62362-495F-4C09-9892-760E7CE36197")]
-    [TypeIdentifier]
     public interface ITitles : ITeeShapePosition, ITeeCustomShape
     {
         [DispId(403)]
@@ -102,7 +97,6 @@ namespace TeeChart
 
     [ComImport]
     [Guid("99BB4DE8-DF5F-43EB-B8D2-6EA5B5272112")]
-    [TypeIdentifier]
     public interface IValueList
     {
         [DispId(1)]
@@ -114,7 +108,6 @@ namespace TeeChart
     }
     [ComImport]
     [Guid("638C371A-C994-4FE6-A7EE-05F0132FF303")]
-    [TypeIdentifier]
     public interface IWall
     {
         [DispId(6)]
@@ -122,7 +115,6 @@ namespace TeeChart
     }
     [ComImport]
     [Guid("4AD8CB5F-2FE2-4B16-B015-25E736B4AE58")]
-    [TypeIdentifier]
     public interface IWalls
     {
         [DispId(3)]

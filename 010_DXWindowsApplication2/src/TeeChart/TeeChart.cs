@@ -14,7 +14,6 @@ namespace TeeChart
     /// must equal the library's.
     /// </summary>
     [ComImport]
-    [TypeIdentifier]
     [Guid("9814A73B-6CB9-49F5-8BCE-63DBBDC1FEEE")]
     public interface IAxes
     {
@@ -37,7 +36,6 @@ namespace TeeChart
         }
     }
 
-    [TypeIdentifier]
     [ComImport]
     [Guid("3139408B-67FA-4E6A-9347-DEB78BBFBB38")]
     public interface IAxis
@@ -107,7 +105,6 @@ namespace TeeChart
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("567A8B98-496C-4698-86F4-9DE89E73E304")]
     public interface IAxisTitle
     {
@@ -127,7 +124,6 @@ namespace TeeChart
     /// IExport's asJPEG, asPNG or asBMP.
     /// </summary>
     [ComImport]
-    [TypeIdentifier]
     [Guid("7FB32052-8E1A-46F2-857C-CA57A8C7257F")]
     public interface IBMPExport : IExportFormat
     {
@@ -137,7 +133,6 @@ namespace TeeChart
 
     [Guid("3BDF2882-CA3B-4CAE-8441-CFF6F7479F73")]
     [ComImport]
-    [TypeIdentifier]
     public interface IBrush
     {
         /// <summary>
@@ -155,7 +150,6 @@ namespace TeeChart
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("9768D8BE-CEDC-409E-A8BE-D03E41822F42")]
     public interface ICanvas
     {
@@ -208,7 +202,6 @@ namespace TeeChart
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("174C3474-3B0B-4309-97CA-FF3AF16F54F8")]
     public interface IChartFont
     {
@@ -244,7 +237,6 @@ namespace TeeChart
     /// The values must match the library's: cbmTransparent (1) draws text without filling its
     /// background, and cbmOpaque (2) fills it.
     /// </summary>
-    [TypeIdentifier("5006e56d-fede-4c64-9cc2-78c320929406", "TeeChart.ECanvasBackMode")]
     [Guid("3AC4A393-F73A-4DBD-9C3E-C4B8CB496F76")]
     public enum ECanvasBackMode
     {
@@ -253,8 +245,14 @@ namespace TeeChart
         cbmNone = 0,
     }
 
+    /// <summary>
+    /// Base of the JPEG, PNG and BMP exporters; the program uses none of its members.
+    /// </summary>
+    public interface IExportFormat
+    {
+    }
+
     [ComImport]
-    [TypeIdentifier]
     [Guid("64D65067-CC63-43B6-AED1-40B66FDB5A8D")]
     public interface IExport
     {
@@ -290,7 +288,6 @@ namespace TeeChart
     }
     
     [ComImport]
-    [TypeIdentifier]
     [Guid("22F8B8DE-1EEF-45CD-9E2D-679F29C80BDD")]
     public interface IGradient
     {
@@ -330,7 +327,6 @@ namespace TeeChart
             set;
         }
     }
-    [TypeIdentifier]
     [ComImport]
     [Guid("8D9CAC5B-4D8D-485E-9E04-56CE9606AD2A")]
     public interface IJPEGExport : IExportFormat
@@ -341,11 +337,21 @@ namespace TeeChart
 
     
     /// <summary>
+    /// Bases of the legend and of the titles; the program uses none of their members.
+    /// </summary>
+    public interface ITeeShapePosition
+    {
+    }
+
+    public interface ITeeCustomShape
+    {
+    }
+
+    /// <summary>
     /// Only the legend members the program uses are declared; their DispIds, such as 210, 211 and
     /// 406, must stay as the library defines them.
     /// </summary>
     [ComImport]
-    [TypeIdentifier]
     [Guid("52A8160B-1139-4B9F-8FAD-51CBA1402C62")]
     public interface ILegend : ITeeShapePosition, ITeeCustomShape
     {
@@ -407,14 +413,12 @@ namespace TeeChart
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("A7CBFABD-3FFA-4996-B04D-1559ECAD2CE4")]
     public interface IPNGExport : IExportFormat
     {
         [DispId(13)]
         void SaveToFile([MarshalAs(UnmanagedType.BStr), In] string FileName);
     }
-    [TypeIdentifier]
     [ComImport]
     [Guid("6F048CAC-362A-4C85-883C-38AD823E9FE1")]
     public interface IPanel
