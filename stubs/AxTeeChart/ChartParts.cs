@@ -32,7 +32,7 @@ namespace AxTeeChart
     internal class ChartAxis : IAxis
     {
         private readonly AxTChart chart;
-        private readonly ChartAxisTitle title;
+        private readonly ChartCaption title;
         private bool automatic = true;
         private double minimum;
         private double maximum;
@@ -43,43 +43,40 @@ namespace AxTeeChart
         {
             this.chart = chart;
             Horizontal = horizontal;
-            title = new ChartAxisTitle(chart);
+            title = new ChartCaption(chart);
         }
 
         internal bool Horizontal { get; }
 
-        internal double Min
-        {
-            get
-            {
-                if (!automatic)
-                    return minimum;
-                chart.DataRange(Horizontal, out double min, out double max);
-                return min;
-            }
-        }
-
-        internal double Max
-        {
-            get
-            {
-                if (!automatic)
-                    return maximum;
-                chart.DataRange(Horizontal, out double min, out double max);
-                return max;
-            }
-        }
-
         public double Minimum
         {
-            get { return Min; }
-            set { SetMinMax(value, Max); }
+            get
+            {
+                Bounds(out double min, out double max);
+                return min;
+            }
+            set { SetMinMax(value, Maximum); }
         }
 
         public double Maximum
         {
-            get { return Max; }
-            set { SetMinMax(Min, value); }
+            get
+            {
+                Bounds(out double min, out double max);
+                return max;
+            }
+            set { SetMinMax(Minimum, value); }
+        }
+
+        private void Bounds(out double min, out double max)
+        {
+            if (automatic)
+            {
+                chart.DataRange(Horizontal, out min, out max);
+                return;
+            }
+            min = minimum;
+            max = maximum;
         }
 
         public double Increment
@@ -128,7 +125,8 @@ namespace AxTeeChart
             double f = Horizontal ? (double)(SomeValue - area.Left) / area.Width : (double)(area.Bottom - SomeValue) / area.Height;
             if (inverted)
                 f = 1 - f;
-            return Min + f * (Max - Min);
+            Bounds(out double min, out double max);
+            return min + f * (max - min);
         }
 
         internal int Pos(double value)
@@ -143,7 +141,7 @@ namespace AxTeeChart
         internal Func<double, float> Mapper()
         {
             Rectangle area = chart.PlotArea;
-            double min = Min, max = Max;
+            Bounds(out double min, out double max);
             return value =>
             {
                 double f = max == min ? 0 : (value - min) / (max - min);
@@ -160,7 +158,7 @@ namespace AxTeeChart
         /// </summary>
         internal double Step()
         {
-            double span = Math.Abs(Max - Min);
+            double span = Math.Abs(Maximum - Minimum);
             if (span == 0 || double.IsNaN(span) || double.IsInfinity(span))
                 return 1;
             if (increment > 0 && span / increment <= 100)
@@ -175,33 +173,15 @@ namespace AxTeeChart
         }
     }
 
-    internal class ChartAxisTitle : IAxisTitle
+    /// <summary>
+    /// An axis title or the chart's header.
+    /// </summary>
+    internal class ChartCaption : IAxisTitle, ITitles
     {
         private readonly AxTChart chart;
         private string caption = "";
 
-        internal ChartAxisTitle(AxTChart chart)
-        {
-            this.chart = chart;
-        }
-
-        public string Caption
-        {
-            get { return caption; }
-            set
-            {
-                caption = value ?? "";
-                chart.Invalidate();
-            }
-        }
-    }
-
-    internal class ChartTitles : ITitles
-    {
-        private readonly AxTChart chart;
-        private string caption = "";
-
-        internal ChartTitles(AxTChart chart)
+        internal ChartCaption(AxTChart chart)
         {
             this.chart = chart;
         }
