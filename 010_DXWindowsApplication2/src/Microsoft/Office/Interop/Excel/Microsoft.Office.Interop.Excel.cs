@@ -19,7 +19,6 @@ namespace Microsoft.Office.Interop.Excel
 {
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeIdentifier]
     [Guid("00020846-0000-0000-C000-000000000046")]
     public interface Range
     {
@@ -61,7 +60,6 @@ namespace Microsoft.Office.Interop.Excel
 
     [ComImport]
     [Guid("000208DA-0000-0000-C000-000000000046")]
-    [TypeIdentifier]
     public interface _Workbook
     {
         object ActiveSheet { [DispId(307)][return: MarshalAs(UnmanagedType.IDispatch)]get; }
@@ -86,7 +84,6 @@ namespace Microsoft.Office.Interop.Excel
     [ComImport]
     [DefaultMember("_Default")]
     [Guid("000208DB-0000-0000-C000-000000000046")]
-    [TypeIdentifier]
     public interface Workbooks : IEnumerable
     {
         [DispId(181)]
@@ -96,7 +93,6 @@ namespace Microsoft.Office.Interop.Excel
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("000208D8-0000-0000-C000-000000000046")]
     public interface _Worksheet
     {
@@ -117,7 +113,6 @@ namespace Microsoft.Office.Interop.Excel
     /// <summary>
     /// These numbers must equal Excel's own values; xlNoChange (1) is the SaveAs default.
     /// </summary>
-    [TypeIdentifier("00020813-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Excel.XlSaveAsAccessMode")]
     public enum XlSaveAsAccessMode
     {
         xlExclusive = 3,
