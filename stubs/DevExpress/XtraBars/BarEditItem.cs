@@ -58,7 +58,7 @@ namespace DevExpress.XtraBars
                 control.Click += (s, e) => RaiseItemClick();
                 control.Enter += (s, e) =>
                 {
-                    ItemCancelEventArgs args = new ItemCancelEventArgs(this);
+                    ItemCancelEventArgs args = new ItemCancelEventArgs();
                     ShowingEditor?.Invoke(this, args);
                     if (args.Cancel) panel.Parent?.Focus();
                 };

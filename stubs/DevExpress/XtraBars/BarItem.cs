@@ -11,9 +11,9 @@ using DevExpress.XtraBars.Ribbon;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
-    public enum BarItemLinkAlignment { Default, Left, Right }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarButtonStyle { Default, Check }
+    public enum BarItemLinkAlignment { Default, Right }
+    public enum BarItemVisibility { Always, Never }
 
     public class ItemClickEventArgs : EventArgs
     {
@@ -23,11 +23,7 @@ namespace DevExpress.XtraBars
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public class ItemCancelEventArgs : CancelEventArgs
-    {
-        public ItemCancelEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; }
-    }
+    public class ItemCancelEventArgs : CancelEventArgs { }
 
     public delegate void ItemCancelEventHandler(object sender, ItemCancelEventArgs e);
 

@@ -11,17 +11,12 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraTab
 {
-    public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders }
+    public enum ClosePageButtonShowMode { Default, InAllTabPageHeaders }
 
     [Flags]
-    public enum TabButtons { None = 0, Prev = 1, Next = 2, Close = 4, Default = 8 }
+    public enum TabButtons { None = 0, Prev = 1, Next = 2, Close = 4 }
 
-    public class TabPageChangedEventArgs : EventArgs
-    {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
-        public XtraTabPage Page { get; }
-    }
+    public class TabPageChangedEventArgs : EventArgs { }
 
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
@@ -132,9 +127,8 @@ namespace DevExpress.XtraTab
         {
             XtraTabPage selected = SelectedTabPage;
             if (syncing || selected == lastSelected) return;
-            XtraTabPage previous = lastSelected;
             lastSelected = selected;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, selected));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)

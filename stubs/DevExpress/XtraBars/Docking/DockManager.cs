@@ -15,8 +15,8 @@ using Microsoft.Win32;
 
 namespace DevExpress.XtraBars.Docking
 {
-    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
-    public enum DockVisibility { Visible, Hidden, AutoHide }
+    public enum DockingStyle { Float, Top, Bottom, Left, Right }
+    public enum DockVisibility { Visible, Hidden }
 
     public class DockPanelCollection : IEnumerable<DockPanel>
     {
@@ -210,7 +210,6 @@ namespace DevExpress.XtraBars.Docking
                 case DockingStyle.Bottom: base.Dock = DockStyle.Bottom; break;
                 case DockingStyle.Left: base.Dock = DockStyle.Left; break;
                 case DockingStyle.Right: base.Dock = DockStyle.Right; break;
-                case DockingStyle.Fill: base.Dock = DockStyle.Fill; break;
                 default: base.Dock = DockStyle.None; break;
             }
         }

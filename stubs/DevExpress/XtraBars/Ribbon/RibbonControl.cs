@@ -14,11 +14,11 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraBars.Ribbon
 {
     [Flags]
-    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
-    public enum RibbonControlStyle { Default, Office2007, Office2010, MacOffice }
-    public enum RibbonControlColorScheme { Default, Blue, Yellow, Green, Orange }
-    public enum RibbonPageCategoryAlignment { Default, Left, Right }
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
+    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4 }
+    public enum RibbonControlStyle { Default, MacOffice }
+    public enum RibbonControlColorScheme { Default, Yellow }
+    public enum RibbonPageCategoryAlignment { Default, Right }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
 
     /// <summary>A form that carries a ribbon and a status bar (placed by the form's own Controls).</summary>
     public class RibbonForm : Form
