@@ -237,12 +237,6 @@ namespace DXWindowsApplication2
             // openIrr
             // 
             this.openIrr.Filter = "Irradiance calibration(*.txt)|*.txt|All files(*.*)|*.*";
-            // 
-            // image
-            // 
-            // The spectrometer model icons (GetImageIndex gives 0 to 8): blank placeholders.
-            for (int i = 0; i < 9; i++)
-                this.image.Images.Add(new System.Drawing.Bitmap(16, 16));
             ((System.ComponentModel.ISupportInitialize)(this.ribbonControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.appMenu)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemCheckEdit1)).EndInit();
@@ -447,8 +441,6 @@ namespace DXWindowsApplication2
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1082, 763);
             this.Controls.Add(this.viewTab);
-            this.Controls.Add(this.panelContainer1);
-            this.Controls.Add(this.dockPanel3);
             this.Controls.Add(this.ribbonStatusBar);
             this.Controls.Add(this.ribbonControl);
             this.Name = "Form1";
