@@ -3,7 +3,6 @@
 // a repository item describes an editor and makes new ones of its kind; every editor is an IEditor.
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
