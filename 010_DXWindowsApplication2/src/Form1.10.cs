@@ -5,11 +5,8 @@ using DevExpress.XtraCharts;
 using DevExpress.XtraCharts.Controls;
 using DevExpress.Data.Mask;
 using SolbeRa.OperateFile;
-using SolbeRa.Driver_SDK350;
-using SolbeRa.ChromaticityAlogrithmSDK;
 using MathAlgorithm;
 using MathAlgorithm;
-using SolbeRa.Fluor1;
 using System.Windows.Forms;
 
 namespace DXWindowsApplication2

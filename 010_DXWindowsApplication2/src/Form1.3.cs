@@ -31,7 +31,6 @@ using SolbeRa.Arithmetic;
 using SolbeRa.OperateFile;
 using SolbeRa.MorphoControl;
 
-using ChromaticityAlogrithmSDK;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 using System.Drawing.Drawing2D;

@@ -14,7 +14,6 @@ using DevExpress.XtraEditors.Repository;
 using System.IO;
 using SolbeRa.Arithmetic;
 using System.Threading;
-using SolbeRa.ToolBox.SolbeRa.ToolBox;
 
 namespace DXWindowsApplication2
 {

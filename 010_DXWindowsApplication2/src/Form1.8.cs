@@ -11,18 +11,13 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using System.Data.OleDb;
-using SolbeRa.ArithmeticLib;
-using SolbeRa.OperateFileLib;
-using SolbeRa.MorphoControlLib;
+using SolbeRa.MorphoControl;
 using System.Text.RegularExpressions;
 using DownLoadImage;
 using DevExpress.XtraBars.Docking;
 
 // Chroma
 
-using SolbeRa.NewChart.StructureDef;
-using SolbeRa.Chromaticity.OfflineProcess;
-using RibbonView;
 
 
 namespace DXWindowsApplication2

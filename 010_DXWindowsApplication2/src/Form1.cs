@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Windows.Forms;
 using SolbeRa.MorphoControl;
 using System.Text.RegularExpressions;
@@ -9,10 +10,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTab;
-using SolbeRa.ArithmeticSDK;
 using SolbeRa.OperateFile;
 using ChromaticityAlogrithm;
-using SolbeRa.MorphoControlSDK;
 namespace DXWindowsApplication2 {
     public partial class Form1 : DevExpress.XtraBars.Ribbon.RibbonForm {
 

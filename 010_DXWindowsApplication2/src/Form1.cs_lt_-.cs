@@ -5,7 +5,6 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Controls;
-using ElviTro.DeviceSDK;
 using SolbeRa.OperateFile;
 using SolbeRa.MorphoControl;
 using ElviTro;
