@@ -710,19 +710,12 @@ namespace DXWindowsApplication2 {
 
             this.navbarImageListLarge.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("navbarImageListLarge.ImageStream")));
             this.navbarImageListLarge.TransparentColor = System.Drawing.Color.Transparent;
-            this.navbarImageListLarge.Images.SetKeyName(0, "Mail_16x16.png");
-            this.navbarImageListLarge.Images.SetKeyName(1, "Organizer_16x16.png");
+            // No art ships for the two navbar image lists, so they hold no images to name.
             // 
             // navbarImageList
             // 
             this.navbarImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("navbarImageList.ImageStream")));
             this.navbarImageList.TransparentColor = System.Drawing.Color.Transparent;
-            this.navbarImageList.Images.SetKeyName(0, "Inbox_16x16.png");
-            this.navbarImageList.Images.SetKeyName(1, "Outbox_16x16.png");
-            this.navbarImageList.Images.SetKeyName(2, "Drafts_16x16.png");
-            this.navbarImageList.Images.SetKeyName(3, "Trash_16x16.png");
-            this.navbarImageList.Images.SetKeyName(4, "Calendar_16x16.png");
-            this.navbarImageList.Images.SetKeyName(5, "Tasks_16x16.png");
             // 
             // ribbonControl
             // 
