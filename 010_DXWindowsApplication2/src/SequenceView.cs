@@ -1167,6 +1167,91 @@ namespace DXWindowsApplication2 {
             editWavelenthForm.ShowDialog();
             return ok;
         }
+        /// <summary>
+        /// 根据波长表和波长块表建立趋势曲线
+        /// One chart series, one seriesTable row and one series info per row of the two tables
+        /// that the edit form fills. The earlier trend series go first; series 0 to 2 stay.
+        /// </summary>
+        public void SetSequenceSeries()
+        {
+            for (int k = chart.SeriesCount - 1; k > 2; k--)
+                chart.RemoveSeries(k);
+            seriesInfoList.Clear();
+            seriesTable.Rows.Clear();
+            seriesWavelengthList = new List<IList<int>>();
+            seriesRangeList = new List<IList<int>>();
+            specIndexWavelengthList = new List<int>();
+            specWavelengthIndexList = new List<IList<int>>();
+            specWavelengthIndexCountsList = new List<IList<IList<double>>>();
+            specIndexRangeList = new List<int>();
+            specWavelengthRangeStartIndexList = new List<IList<int>>();
+            specWavelengthRangeEndIndexList = new List<IList<int>>();
+            specWavelengthRangeCountsList = new List<IList<IList<double>>>();
+
+            // The lists are grouped by the spectrometer's position j in specIndex…List, as
+            // ChartRefresh(i, value) reads them.
+            foreach (DataRow r in sequenceWavelengthTable.Rows)
+            {
+                int i = Convert.ToInt32(r["SpectrometerIndex"]);
+                int j = specIndexWavelengthList.IndexOf(i);
+                if (j < 0)
+                {
+                    j = specIndexWavelengthList.Count;
+                    specIndexWavelengthList.Add(i);
+                    specWavelengthIndexList.Add(new List<int>());
+                    specWavelengthIndexCountsList.Add(new List<IList<double>>());
+                    seriesWavelengthList.Add(new List<int>());
+                }
+                specWavelengthIndexList[j].Add(Convert.ToInt32(r["WavelengthIndex"]));
+                specWavelengthIndexCountsList[j].Add(new List<double>());
+                seriesWavelengthList[j].Add(AddSequenceSeries(i, "Wavelength", r["Wavelength"].ToString(), r["Wavelength"].ToString()));
+            }
+            foreach (DataRow r in sequenceRangeTable.Rows)
+            {
+                int i = Convert.ToInt32(r["SpectrometerIndex"]);
+                int j = specIndexRangeList.IndexOf(i);
+                if (j < 0)
+                {
+                    j = specIndexRangeList.Count;
+                    specIndexRangeList.Add(i);
+                    specWavelengthRangeStartIndexList.Add(new List<int>());
+                    specWavelengthRangeEndIndexList.Add(new List<int>());
+                    specWavelengthRangeCountsList.Add(new List<IList<double>>());
+                    seriesRangeList.Add(new List<int>());
+                }
+                specWavelengthRangeStartIndexList[j].Add(Convert.ToInt32(r["StartIndex"]));
+                specWavelengthRangeEndIndexList[j].Add(Convert.ToInt32(r["EndIndex"]));
+                specWavelengthRangeCountsList[j].Add(new List<double>());
+                seriesRangeList[j].Add(AddSequenceSeries(i, "Range", r["Start"].ToString(), r["End"].ToString()));
+            }
+        }
+        /// <summary>
+        /// Adds the chart series of one trend of the spectrometer at position i of spectrometersList,
+        /// with its seriesTable row and series info, and returns its chart index.
+        /// </summary>
+        private int AddSequenceSeries(int i, string type, string start, string end)
+        {
+            int k = chart.AddSeries();
+            uint c = GetColor();
+            chart.Series(k).Color = c;
+            string name = GetSeriesName();
+            int p = spectrumViewMeasurementPatternIndex;
+            int s = spectrometersList[i];
+            // The colour is COLORREF (0x00BBGGRR), as SeriesViewCellValueChanged packs it.
+            Color color = Color.FromArgb((int)(c & 0xFF), (int)((c >> 8) & 0xFF), (int)((c >> 16) & 0xFF));
+            ISeriesInfo info = new SeriesInfo();
+            info.SetSeriesParaInfo(name, "None", k);
+            info.SetSpectrometerIndex(s);
+            info.SetSpectrometerInfos(mainForm.MorphoControl.GetSpectrometerName(p, s), spectrometerSNList[i], start, end);
+            info.SetSpectrometerParas(mainForm.MorphoControl.GetAverage(p, s), mainForm.MorphoControl.GetWindowsOfBox(p, s), mainForm.MorphoControl.GetIntegrationTime(p, s), "ms");
+            info.SetSeriesWidth(chart.Series(k).Pen.Width);
+            info.SetSeriesColor(c);
+            // The info comes first: adding the row moves the grid's focus, and the focus handler
+            // looks the row up among the series infos.
+            seriesInfoList.Add(info);
+            seriesTable.Rows.Add(new object[] { k, name, chart.Series(k).Pen.Width, true, color, start, end, type, spectrometerSNList[i], i });
+            return k;
+        }
         public IList<IList<string>> GetChartList()
         {
             IList<IList<string>> chart = new List<IList<string>>();
