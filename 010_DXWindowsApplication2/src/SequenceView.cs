@@ -1178,15 +1178,15 @@ namespace DXWindowsApplication2 {
                 chart.RemoveSeries(k);
             seriesInfoList.Clear();
             seriesTable.Rows.Clear();
-            seriesWavelengthList = new List<IList<int>>();
-            seriesRangeList = new List<IList<int>>();
-            specIndexWavelengthList = new List<int>();
-            specWavelengthIndexList = new List<IList<int>>();
-            specWavelengthIndexCountsList = new List<IList<IList<double>>>();
-            specIndexRangeList = new List<int>();
-            specWavelengthRangeStartIndexList = new List<IList<int>>();
-            specWavelengthRangeEndIndexList = new List<IList<int>>();
-            specWavelengthRangeCountsList = new List<IList<IList<double>>>();
+            seriesWavelengthList.Clear();
+            seriesRangeList.Clear();
+            specIndexWavelengthList.Clear();
+            specWavelengthIndexList.Clear();
+            specWavelengthIndexCountsList.Clear();
+            specIndexRangeList.Clear();
+            specWavelengthRangeStartIndexList.Clear();
+            specWavelengthRangeEndIndexList.Clear();
+            specWavelengthRangeCountsList.Clear();
 
             // The lists are grouped by the spectrometer's position j in specIndex…List, as
             // ChartRefresh(i, value) reads them.
