@@ -181,7 +181,7 @@ namespace DXWindowsApplication2
         public void SetSeriesName(int index, string s)
         {
             // seriesNameList is the view's own list, which the view has already changed.
-            SetColumnValue("SeriesName", s, index);
+            SetColumnValue("SeriesName", s, spectrometerIndexList[index]);
         }
 
         public void ClearSequenceInfo()
@@ -193,8 +193,8 @@ namespace DXWindowsApplication2
         }
 
         /// <summary>
-        /// Sets a column in the rows of the view's tables, in the rows of one spectrometer position
-        /// or, with -1, in all.
+        /// Sets a column in the rows of the view's tables, in the rows of one spectrometer index or,
+        /// with -1, in all.
         /// </summary>
         private void SetColumnValue(string column, string value, int index)
         {
@@ -268,7 +268,7 @@ namespace DXWindowsApplication2
             string info = informationList[i];
             DataRow r = t.NewRow();
             r["SpectrometerSN"] = info.Substring(info.LastIndexOf('(') + 1).TrimEnd(')');
-            r["SpectrometerIndex"] = i;
+            r["SpectrometerIndex"] = spectrometerIndexList[i];
             r["SpectrumView"] = spectrumViewName;
             r["SeriesName"] = seriesNameList[i];
             return r;

@@ -1188,11 +1188,14 @@ namespace DXWindowsApplication2 {
             specWavelengthRangeEndIndexList.Clear();
             specWavelengthRangeCountsList.Clear();
 
-            // The lists are grouped by the spectrometer's position j in specIndex…List, as
-            // ChartRefresh(i, value) reads them.
+            // The tables name the spectrometer by its index; the lists by its position i among the
+            // working spectrometers, grouped at position j of specIndex…List, as ChartRefresh(i,
+            // value) reads them. A spectrometer that no longer works gets no trend.
             foreach (DataRow r in sequenceWavelengthTable.Rows)
             {
-                int i = Convert.ToInt32(r["SpectrometerIndex"]);
+                int i = spectrometersList.IndexOf(Convert.ToInt32(r["SpectrometerIndex"]));
+                if (i < 0)
+                    continue;
                 int j = specIndexWavelengthList.IndexOf(i);
                 if (j < 0)
                 {
@@ -1208,7 +1211,9 @@ namespace DXWindowsApplication2 {
             }
             foreach (DataRow r in sequenceRangeTable.Rows)
             {
-                int i = Convert.ToInt32(r["SpectrometerIndex"]);
+                int i = spectrometersList.IndexOf(Convert.ToInt32(r["SpectrometerIndex"]));
+                if (i < 0)
+                    continue;
                 int j = specIndexRangeList.IndexOf(i);
                 if (j < 0)
                 {
@@ -1249,7 +1254,7 @@ namespace DXWindowsApplication2 {
             // The info comes first: adding the row moves the grid's focus, and the focus handler
             // looks the row up among the series infos.
             seriesInfoList.Add(info);
-            seriesTable.Rows.Add(new object[] { k, name, chart.Series(k).Pen.Width, true, color, start, end, type, spectrometerSNList[i], i });
+            seriesTable.Rows.Add(new object[] { k, name, chart.Series(k).Pen.Width, true, color, start, end, type, spectrometerSNList[i], s });
             return k;
         }
         public IList<IList<string>> GetChartList()
