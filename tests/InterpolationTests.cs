@@ -52,7 +52,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SimpleLagrangeFallsBackToAStraightLineAtTheStart()
+        public void SimpleLagrangeFallsBackToAStraightLineAtTheEnds()
         {
             double[] x = { 0, 1, 2, 3, 4, 5 };
             double[] f = x.Select(Cubic).ToArray();
@@ -62,6 +62,8 @@ namespace Tests
             Assert.Equal(f[0], v[0], 9);
             Assert.Equal((f[0] + f[1]) / 2, v[1], 9);
             Assert.Equal(Cubic(3.5), v[2], 9);
+            // and at the end, whatever the number of points asked for
+            Assert.Equal((f[4] + f[5]) / 2, LagrangeInteroplation.getSimpleLagrangeInteroplation(x, f, new[] { 4.5 })[0], 9);
             Assert.Null(LagrangeInteroplation.getSimpleLagrangeInteroplation(x, new double[] { 1 }, x));
         }
 

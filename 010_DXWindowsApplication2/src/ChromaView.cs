@@ -24,7 +24,7 @@ using System.Data;
 using SolbeRa.Arithmetic;
 using SolbeRa.OperateFile;
 using DevExpress.Utils;
-using ElviTro.ChromaticityAlogrithmSDK;
+using ChromaticityAlogrithm;
 
 
 

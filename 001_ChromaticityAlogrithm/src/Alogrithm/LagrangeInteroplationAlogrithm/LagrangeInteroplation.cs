@@ -78,7 +78,7 @@ namespace ChromaticityAlogrithm.Alogrithm.LagrangeInteroplationAlogrithm {
                     // Near either end there are not enough neighbours, so it falls back to the
                     // nearest value or a straight line.
                     if( left < 0 || right > x.Length - 1 ) {
-                        if( k == 0 || k > xi.Length - 1 ) {
+                        if( k == 0 ) {
                             v_temp = f[k];
                         } else {
                             // 线性关系(其实算出来是一样的)
