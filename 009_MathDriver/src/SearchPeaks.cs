@@ -379,7 +379,7 @@ namespace MathDriver
                 {
                     // The log turns a Gaussian peak into a parabola. A count of 0 gives negative
                     // infinity here.
-                    data[peaksIndex] = Math.Log(Counts[k]);
+                    data[peaksIndex] = System.Math.Log(Counts[k]);
                     dataX[peaksIndex] = Wavelengths[k];
                     peaksIndex++;
                 }
@@ -396,8 +396,8 @@ namespace MathDriver
                 for (int j = 0, length = len; j < length; j++)
                 {
                     X_Train[0][j] = dataX[j];//x
-                    X_Train[1][j] = Math.Pow(dataX[j], 2);//x^2
-                    X_Train[2][j] = Math.Pow(dataX[j], 3);//x^3
+                    X_Train[1][j] = System.Math.Pow(dataX[j], 2);//x^2
+                    X_Train[2][j] = System.Math.Pow(dataX[j], 3);//x^3
                 }
                 mlr.sqt2(X_Train, data, 2, len, a, s, b);
                 // If a[1] is 0 the entry is left at 0.0, but the index still advances so results

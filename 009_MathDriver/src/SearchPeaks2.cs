@@ -296,7 +296,7 @@ namespace MathDriver
                             // Score is 1 minus the square root of diff over the sum of squared
                             // standard intensities, as a percentage. Example: diff 0.04 over sum
                             // 1.0 gives 80.
-                            MachedStandR2 = Math.Round(calcR2(CurrenDiffStand, standardWL, standardIntensity, standardIntensityNormalized) * 100, 2);
+                            MachedStandR2 = System.Math.Round(calcR2(CurrenDiffStand, standardWL, standardIntensity, standardIntensityNormalized) * 100, 2);
 
                             sampleResIntensity3 = sampleResIntensity2;
                             sampleResWL3 = sampleResWL2;
@@ -308,8 +308,8 @@ namespace MathDriver
                             {
                                 // Pairs entries by index, so it assumes the standard has at least
                                 // sampleLength peaks. A normalized 0 gives infinity or NaN.
-                                sampleResIntensity[index] = Math.Round(sampleIntensity[index] / standardIntensityNormalized[index], 2);
-                                sampleResWL[index] = Math.Round(string2DoubleArray(Sample[j][2])[index] - string2DoubleArray(Standard[i][2])[index], 2);
+                                sampleResIntensity[index] = System.Math.Round(sampleIntensity[index] / standardIntensityNormalized[index], 2);
+                                sampleResWL[index] = System.Math.Round(string2DoubleArray(Sample[j][2])[index] - string2DoubleArray(Standard[i][2])[index], 2);
                             }
 
                         }
@@ -321,7 +321,7 @@ namespace MathDriver
                             CurrenDiffStand3 = CurrenDiffStand2;
                             CurrenDiffStand2 = CurrentStDiff;
                             MachedStandR2_3 = MachedStandR2_2;
-                            MachedStandR2_2 = Math.Round(calcR2(CurrenDiffStand2, standardWL, standardIntensity, standardIntensityNormalized) * 100, 2);
+                            MachedStandR2_2 = System.Math.Round(calcR2(CurrenDiffStand2, standardWL, standardIntensity, standardIntensityNormalized) * 100, 2);
 
                             sampleResIntensity3 = sampleResIntensity2;
                             sampleResWL3 = sampleResWL2;
@@ -329,8 +329,8 @@ namespace MathDriver
                             sampleResWL2 = new double[sampleLength];
                             for (int index = 0; index < sampleLength; index++)
                             {
-                                sampleResIntensity2[index] = Math.Round(sampleIntensity[index] / standardIntensityNormalized[index], 2);
-                                sampleResWL2[index] = Math.Round(string2DoubleArray(Sample[j][2])[index] - string2DoubleArray(Standard[i][2])[index], 2);
+                                sampleResIntensity2[index] = System.Math.Round(sampleIntensity[index] / standardIntensityNormalized[index], 2);
+                                sampleResWL2[index] = System.Math.Round(string2DoubleArray(Sample[j][2])[index] - string2DoubleArray(Standard[i][2])[index], 2);
                             }
 
                         }
@@ -339,15 +339,15 @@ namespace MathDriver
 
                             standMachedIndex3 = i;
                             CurrenDiffStand3 = CurrentStDiff;
-                            MachedStandR2_3 = Math.Round(calcR2(CurrenDiffStand3, standardWL, standardIntensity, standardIntensityNormalized) * 100, 2);
+                            MachedStandR2_3 = System.Math.Round(calcR2(CurrenDiffStand3, standardWL, standardIntensity, standardIntensityNormalized) * 100, 2);
                             for (int index = 0; index < sampleLength; index++)
                             {
 
                                 // Writes into the array currently held as third, which may be
                                 // shared with the second entry after earlier shifts.
-                                sampleResIntensity3[index] = Math.Round(sampleIntensity[index] / standardIntensityNormalized[index], 2);
+                                sampleResIntensity3[index] = System.Math.Round(sampleIntensity[index] / standardIntensityNormalized[index], 2);
 
-                                sampleResWL3[index] = Math.Round(string2DoubleArray(Sample[j][2])[index] - string2DoubleArray(Standard[i][2])[index], 2);
+                                sampleResWL3[index] = System.Math.Round(string2DoubleArray(Sample[j][2])[index] - string2DoubleArray(Standard[i][2])[index], 2);
 
 
                             }
@@ -478,7 +478,7 @@ namespace MathDriver
             {
                 a += (standard_Intensity[i]) * (standard_Intensity[i]);
             }
-            return 1 - Math.Sqrt((diffOfStandard) / a);
+            return 1 - System.Math.Sqrt((diffOfStandard) / a);
         }
 
 
