@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using ChromaticityAlogrithm.CIE_Source;
 
 namespace DXWindowsApplication2
 {
@@ -18,6 +19,7 @@ namespace DXWindowsApplication2
         private const double KnownStart = 300;
         private const double KnownEnd = 830;
 
+        private readonly CIE_A lamp = new CIE_A();
         private double[] wavelength;
 
         /// <summary>
@@ -42,20 +44,10 @@ namespace DXWindowsApplication2
                 {
                     double c = 0;
                     if (wavelength[i] >= KnownStart && wavelength[i] <= KnownEnd && counts[i] > 0)
-                        c = IlluminantA(wavelength[i]) * integrationTime / counts[i];
+                        c = lamp.RelativePower(wavelength[i]) * integrationTime / counts[i];
                     sw.WriteLine(wavelength[i].ToString("0.00") + " " + c.ToString());
                 }
             }
-        }
-
-        /// <summary>
-        /// Relative spectral power of CIE illuminant A: Planck's law at 2856 K (c2 = 1.435e7 nm K,
-        /// T = 2848 K in the CIE's definition), 100 at 560 nm.
-        /// </summary>
-        private double IlluminantA(double wl)
-        {
-            const double c2T = 1.435e7 / 2848;
-            return 100 * Math.Pow(560 / wl, 5) * (Math.Exp(c2T / 560) - 1) / (Math.Exp(c2T / wl) - 1);
         }
     }
 }

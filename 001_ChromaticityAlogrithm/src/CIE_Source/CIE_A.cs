@@ -11,17 +11,16 @@ namespace ChromaticityAlogrithm.CIE_Source
     {
         internal override double[] Power
         {
-            get
-            {
-                double[] wavelength = CIETables.Wavelength;
-                double[] power = new double[wavelength.Length];
-                for (int i = 0; i < power.Length; i++)
-                {
-                    power[i] = 100 * Math.Pow(560 / wavelength[i], 5)
-                        * (Math.Exp(1.435e7 / (2848 * 560.0)) - 1) / (Math.Exp(1.435e7 / (2848 * wavelength[i])) - 1);
-                }
-                return power;
-            }
+            get { return Array.ConvertAll(CIETables.Wavelength, RelativePower); }
+        }
+
+        /// <summary>
+        /// The relative spectral power at a wavelength in nm.
+        /// </summary>
+        public double RelativePower(double wavelength)
+        {
+            return 100 * Math.Pow(560 / wavelength, 5)
+                * (Math.Exp(1.435e7 / (2848 * 560.0)) - 1) / (Math.Exp(1.435e7 / (2848 * wavelength)) - 1);
         }
     }
 }
