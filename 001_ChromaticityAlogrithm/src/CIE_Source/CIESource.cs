@@ -8,7 +8,7 @@ namespace ChromaticityAlogrithm.CIE_Source
     /// </summary>
     public abstract class CIESource
     {
-        internal abstract double[] Power { get; }
+        public abstract double[] Power { get; }
 
         /// <summary>
         /// Tristimulus values X, Y, Z of the illuminant with Y = 100 for the observer.

@@ -9,7 +9,7 @@ namespace ChromaticityAlogrithm.CIE_Source
     /// </summary>
     public sealed class CIE_A : CIESource
     {
-        internal override double[] Power
+        public override double[] Power
         {
             get { return Array.ConvertAll(CIETables.Wavelength, RelativePower); }
         }

@@ -9,7 +9,7 @@ namespace ChromaticityAlogrithm.CIE_Source
     {
         private static readonly double[] power = CIETables.Table(CIETables.D65);
 
-        internal override double[] Power { get { return power; } }
+        public override double[] Power { get { return power; } }
 
         internal override double[] WhitePoint(CIEStandard standard)
         {
