@@ -79,20 +79,26 @@ namespace Tests
             string list = string.Concat(peaks.Select(p => p + ";"));
             string heights = string.Concat(math.getPeaksPixel2(Wavelength, Counts, 10, 10).Select(p => Counts[p] + ";"));
             // name, number of peaks, peaks, heights, heights to normalise, -, -, the score that passes
-            List<string[]> sample = new List<string[]> { new[] { "sample", "2;", list, heights, heights, "", "", "" } };
+            List<string[]> samples = new List<string[]>
+            {
+                new[] { "sample", "2;", list, heights, heights, "", "", "" },
+                new[] { "other", "2;", "450;600;", "9000;41000;", "9000;41000;", "", "", "" },
+            };
             List<string[]> standards = new List<string[]>
             {
                 new[] { "reversed", "2;", "450;600;", "10000;40000;", "10000;40000;", "", "", "50" },
                 new[] { "lines", "2;", "450;600;", "40000;20000;", "40000;20000;", "", "", "50" },
             };
 
-            string[] match = math.FitStandard(sample, standards, 0, 1).Single();
+            List<string[]> matches = math.FitStandard(samples, standards, 0, 1);
 
-            Assert.Equal("lines", match[0]);
-            Assert.Equal("yes", match[2]);
+            Assert.Equal("lines", matches[0][0]);
+            Assert.Equal("yes", matches[0][2]);
             // the other standard scores far below 80 and is not reported
-            Assert.Equal("", match[5]);
-            Assert.Equal("0:0:", match[3]);
+            Assert.Equal("", matches[0][5]);
+            Assert.Equal("0:0:", matches[0][3]);
+            // each sample is ranked afresh
+            Assert.Equal(new[] { "reversed", "yes", "0:0:", "" }, new[] { matches[1][0], matches[1][2], matches[1][3], matches[1][5] });
         }
 
         [Fact]

@@ -166,7 +166,6 @@ namespace MathDriver
             // lie near some standard peak.
             List<double> peaksWLList = new List<double>();
             List<string[]> MachedList = new List<string[]>();
-            List<int> peaksIndexList = new List<int>();
             double[] currentPeaksWL;
             int sampleLength;//如果没匹配, 无样品可查
             double[] sapleWL;
@@ -174,17 +173,6 @@ namespace MathDriver
             double[] standardWL;
             double[] standardIntensity;
             double[] standardIntensityNormalized;
-            // The top-three ranking and the result strings are declared outside the sample loop
-            // and are never reset, so they carry over from one sample to the next.
-            int standMachedIndex = -1;
-            double CurrenDiffStand = 1e15;
-            int standMachedIndex2 = -1;
-            double CurrenDiffStand2 = 1e15;
-            int standMachedIndex3 = -1;
-            double CurrenDiffStand3 = 1e15;
-            double MachedStandR2 = 0;
-            double MachedStandR2_2 = 0;
-            double MachedStandR2_3 = 0;
             double CurrentStDiff = 0.0;
             double[] sampleResIntensity;
             double[] sampleResIntensity2;
@@ -192,12 +180,6 @@ namespace MathDriver
             double[] sampleResWL;
             double[] sampleResWL2;
             double[] sampleResWL3;
-            string MachedStandPeaksRes = "";
-            string MachedStandWLRes = "";
-            string MachedStandPeaksRes2 = "";
-            string MachedStandWLRes2 = "";
-            string MachedStandPeaksRes3 = "";
-            string MachedStandWLRes3 = "";
             string[] MachedArrayByOneSample;
             for (int i = 0; i < Standard.Count; i++)//遍历标准集
             {
@@ -214,6 +196,22 @@ namespace MathDriver
 
             for (int j = 0; j < Sample.Count; j++)
             {
+                List<int> peaksIndexList = new List<int>();
+                int standMachedIndex = -1;
+                double CurrenDiffStand = 1e15;
+                int standMachedIndex2 = -1;
+                double CurrenDiffStand2 = 1e15;
+                int standMachedIndex3 = -1;
+                double CurrenDiffStand3 = 1e15;
+                double MachedStandR2 = 0;
+                double MachedStandR2_2 = 0;
+                double MachedStandR2_3 = 0;
+                string MachedStandPeaksRes = "";
+                string MachedStandWLRes = "";
+                string MachedStandPeaksRes2 = "";
+                string MachedStandWLRes2 = "";
+                string MachedStandPeaksRes3 = "";
+                string MachedStandWLRes3 = "";
                 currentPeaksWL = string2DoubleArray(Sample[j][2]);//获取当前样片光谱
                 for (int i = 0; i < currentPeaksWL.Length; i++)
                 {
