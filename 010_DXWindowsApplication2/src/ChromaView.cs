@@ -567,6 +567,152 @@ namespace DXWindowsApplication2
         }
 
         /// <summary>
+        /// One live series per spectrometer in spectrometersList, named by its serial number, with
+        /// its wavelengths and zero counts that ChartRefresh overwrites. Its chart index is the one
+        /// seriesList holds for it; activeSeriesIndexList already holds its row.
+        /// </summary>
+        private void InitSeriesInfoList()
+        {
+            for (int i = 0; i < spectrometersList.Count; i++)
+            {
+                int s = spectrometersList[i];
+                double[] waves = wavelengthList[s];
+                AddSeriesInfo(ViewSeries.Create(mainForm.MorphoControl, measurementPatternIndex, s, waves, new double[waves.Length],
+                    mainForm.MorphoControl.GetSerialNumber(measurementPatternIndex, s), GetColor(), Default_Line_Width, axisControl.GetMode()), s);
+            }
+        }
+
+        /// <summary>
+        /// Adds info as a series (see ViewSeries.Add) with its cieTable row at the same position,
+        /// filled from its chroma values; a series without them gets 29 zeros. Returns the row.
+        /// </summary>
+        private int AddSeriesInfo(ISeriesInfo info, int spectrometerIndex)
+        {
+            if (info.GetChromaInfo() == null)
+                info.SetChromaInfo(new double[29]);
+            DataRow dr = cieTable.NewRow();
+            dr["No"] = cieTable.Rows.Count;
+            dr["SpectrometerIndex"] = spectrometerIndex;
+            dr["SpectrometerName"] = info.GetSpectrometerName();
+            dr["SeriesName"] = info.GetSeriesName();
+            for (int j = 0; j < 29; j++)
+                dr[4 + j] = info.GetChromaInfo()[j].ToString("0.0000");
+            cieTable.Rows.Add(dr);
+            return ViewSeries.Add(chart, seriesTable, seriesInfoList, info, spectrometerIndex);
+        }
+
+        /// <summary>
+        /// Follows MorphoControl after it enumerated the spectrometers again: the live series of the
+        /// old ones go and one is added for each spectrometer of the pattern now. Other series stay,
+        /// and their reference roles are matched to the spectrometers again by serial number.
+        /// </summary>
+        public void RefreshSpectrometers()
+        {
+            // Deleted from the highest chart index down, so that the lower ones stay valid. An
+            // empty sList lets DeleteSeries take live series.
+            List<int> live = new List<int>(seriesList);
+            live.Sort();
+            sList.Clear();
+            for (int i = live.Count - 1; i >= 0; i--)
+                DeleteSeries(live[i]);
+
+            IList<int> sl = mainForm.MorphoControl.GetSpectrometerIndexList(measurementPatternIndex);
+            spectrometersList.Clear();
+            seriesList.Clear();
+            wavelengthList.Clear();
+            activeSeriesIndexList.Clear();
+            for (int i = 0; i < sl.Count; i++)
+            {
+                spectrometersList.Add(sl[i]);
+                seriesList.Add(chart.SeriesCount + i);
+                activeSeriesIndexList.Add(seriesInfoList.Count + i);
+                wavelengthList.Add(mainForm.MorphoControl.GetWavelength(measurementPatternIndex, sl[i]));
+            }
+            countOfWorkedSpectrometers = sl.Count;
+            InitSeriesInfoList();
+            RefreshSeriesStateList();
+            SetSpectrometerList(sl);
+        }
+
+        /// <summary>
+        /// Adds a copy of each working spectrometer's current curve and colour values as a new
+        /// series.
+        /// </summary>
+        public void AddSeries()
+        {
+            for (int i = 0; i < countOfWorkedSpectrometers; i++)
+                AddSnapshot(i, false);
+        }
+
+        /// <summary>
+        /// Adds the current curve of working spectrometer i as a series, with its raw counts so that
+        /// ResetSeriesInfo can recompute it in another pattern, and returns its row. With origin the
+        /// curve is the raw counts themselves, which is what backgrounds and light sources hold, and
+        /// no colour values are copied.
+        /// </summary>
+        private int AddSnapshot(int i, bool origin)
+        {
+            int s = spectrometersList[i];
+            double[] raw = mainForm.MorphoControl.GetOriginCounts(measurementPatternIndex, s);
+            ISeriesInfo info = ViewSeries.Create(mainForm.MorphoControl, measurementPatternIndex, s, wavelenList[i],
+                origin ? raw : ViewSeries.Values(chart, sList[i]), GetSeriesName(), GetColor(), Default_Line_Width, origin ? "Normal" : axisControl.GetMode());
+            info.SetOriginValues(raw);
+            if (!origin && seriesInfoList[activeSeriesIndexList[s]].GetChromaInfo() != null)
+                info.SetChromaInfo(seriesInfoList[activeSeriesIndexList[s]].GetChromaInfo());
+            return AddSeriesInfo(info, s);
+        }
+
+        /// <summary>
+        /// Stores each working spectrometer's current raw curve as a new series in the role state
+        /// (AllBK, LightBK, SampleBK or LightSource), as choosing it in the State column does.
+        /// </summary>
+        private void SetReference(string state)
+        {
+            for (int i = 0; i < countOfWorkedSpectrometers; i++)
+            {
+                int row = AddSnapshot(i, true);
+                seriesTable.Rows[row]["State"] = state;
+                SeriesViewCellValueChanged("State", seriesInfoList[row].GetSeriesIndex());
+            }
+        }
+
+        public void SetBK()
+        {
+            SetReference("AllBK");
+        }
+
+        public void SetLBK()
+        {
+            SetReference("LightBK");
+        }
+
+        public void SetSBK()
+        {
+            SetReference("SampleBK");
+        }
+
+        public void SetLS()
+        {
+            SetReference("LightSource");
+        }
+
+        /// <summary>
+        /// Adds the series read from a file, with the colour values saved with them. Each row
+        /// belongs to the working spectrometer with the same serial number, or to the first one.
+        /// Their infos get spectrometer index -1: no raw counts come with them, so a change of
+        /// pattern leaves their curves as saved. ClearOpenSeries removes them again.
+        /// </summary>
+        public void SetOpenSeriesInfoList(IList<ISeriesInfo> list)
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                int s = ViewSeries.FindSpectrometer(mainForm.MorphoControl, measurementPatternIndex, spectrometersList, list[i].GetSpectrometerSeiralNumber());
+                list[i].SetSpectrometerIndex(-1);
+                openSeriesList.Add(seriesInfoList[AddSeriesInfo(list[i], s)].GetSeriesIndex());
+            }
+        }
+
+        /// <summary>
         /// Copies the values shown on each live series into its series info, together with the raw
         /// counts of the same spectrometer.
         /// </summary>
@@ -2049,6 +2195,45 @@ namespace DXWindowsApplication2
         }
 
         /// <summary>
+        /// The diagram shows the spectral locus (cieChart series 1) as points in their own
+        /// colours; the line view hides them and draws the locus as one closed line in series 2.
+        /// </summary>
+        private bool diagramView;
+
+        public bool IsDiagram()
+        {
+            return diagramView;
+        }
+
+        /// <summary>
+        /// Shows the chromaticity diagram: x from 0 to 0.8, y from 0 to 0.9, the locus in colour.
+        /// </summary>
+        public void SetChromaDiagramView()
+        {
+            diagramView = true;
+            cieChart.Axis.Bottom.SetMinMax(0, 0.8);
+            cieChart.Axis.Left.SetMinMax(0, 0.9);
+            cieChart.Series(2).Clear();
+            cieChart.Series(1).Active = true;
+        }
+
+        /// <summary>
+        /// Shows the locus as a line through its points, closed from the last back to the first.
+        /// </summary>
+        public void SetChromaLineView()
+        {
+            diagramView = false;
+            TeeChart.ISeries locus = cieChart.Series(1);
+            int n = locus.XValues.Count;
+            cieChart.Series(2).Clear();
+            for (int i = 0; i < n; i++)
+                cieChart.Series(2).AddXY(locus.XValues[i], locus.YValues[i], "", 0);
+            if (n > 0)
+                cieChart.Series(2).AddXY(locus.XValues[0], locus.YValues[0], "", 0);
+            locus.Active = false;
+        }
+
+        /// <summary>
         /// Loads the chromaticity locus from data\ChromaticityDiagramLine.dat under the startup
         /// folder. Each line is "x y r g b" separated by single spaces, with r, g and b as
         /// fractions of 1. A missing file throws, which stops construction.
@@ -2149,6 +2334,20 @@ namespace DXWindowsApplication2
                     }
                 }
             }          
+        }
+
+        /// <summary>
+        /// The press point, in axis units, is where chart_OnMouseMove and chart_OnMouseUp measure
+        /// the gesture from. A note or flag is placed at the pressed pixel.
+        /// </summary>
+        private void chart_OnMouseDown(object sender, AxTeeChart.ITChartEvents_OnMouseDownEvent e)
+        {
+            zoomMouseDown = true;
+            zoomMouseX = chart.Axis.Bottom.CalcPosPoint(e.x);
+            zoomMouseY = chart.Axis.Left.CalcPosPoint(e.y);
+            zoom.Start(zoomState, zoomMouseX, zoomMouseY);
+            if (zoomState == ZoomState.memo)
+                AddMemo(e.x, e.y);
         }
 
         private void chart_OnMouseMove(object sender, AxTeeChart.ITChartEvents_OnMouseMoveEvent e)

@@ -842,6 +842,88 @@ namespace DXWindowsApplication2
             return intColor;
         }
         /// <summary>
+        /// One live curve per spectrometer in spectrometersList, named by its serial number, with
+        /// its Raman shifts and zero counts that ChartRefresh overwrites. Its chart index is the one
+        /// sList holds for it, and its row goes into activeSeriesIndexList.
+        /// </summary>
+        private void InitSeriesInfoList()
+        {
+            for (int i = 0; i < spectrometersList.Count; i++)
+            {
+                int s = spectrometersList[i];
+                double[] shift = ramanWavelengthList[i];
+                activeSeriesIndexList.Add(ViewSeries.Add(chart, seriesTable, seriesInfoList, ViewSeries.Create(mainForm.MorphoControl, measurementPatternIndex, s, shift,
+                    new double[shift.Length], mainForm.MorphoControl.GetSerialNumber(measurementPatternIndex, s), GetColor(), Default_Line_Width, axisControl.GetMode()), s));
+            }
+        }
+        /// <summary>
+        /// Follows MorphoControl after it enumerated the spectrometers again: reads their
+        /// wavelengths anew and rebuilds the view for the current laser, as SetLaser does.
+        /// </summary>
+        public void RefreshSpectrometers()
+        {
+            IList<int> activeList = mainForm.MorphoControl.GetSpectrometerIndexList(measurementPatternIndex);
+            wavelengthList = new List<double[]>();
+            for (int i = 0; i < activeList.Count; i++)
+                wavelengthList.Add(mainForm.MorphoControl.GetWavelength(measurementPatternIndex, activeList[i]));
+            SetLaser(ramanW);
+        }
+        /// <summary>
+        /// Adds a copy of each live curve as a new curve.
+        /// </summary>
+        public void AddSeries()
+        {
+            for (int i = 0; i < countOfWorkedSpectrometers; i++)
+                AddSnapshot(i, false);
+        }
+        /// <summary>
+        /// Adds the current curve of working spectrometer i as a curve, with its raw counts so that
+        /// ResetSeriesInfo can recompute it, and returns its row. With origin the curve is the raw
+        /// counts above the laser, which is what a background holds.
+        /// </summary>
+        private int AddSnapshot(int i, bool origin)
+        {
+            int s = spectrometersList[i];
+            double[] raw = mainForm.MorphoControl.GetOriginCounts(measurementPatternIndex, s);
+            double[] counts = ViewSeries.Values(chart, sList[i]);
+            if (origin)
+                for (int j = 0; j < counts.Length; j++)
+                    counts[j] = raw[j + startList[i]];
+            ISeriesInfo info = ViewSeries.Create(mainForm.MorphoControl, measurementPatternIndex, s, ramanWaveList[i], counts,
+                GetSeriesName(), GetColor(), Default_Line_Width, origin ? "Normal" : axisControl.GetMode());
+            info.SetOriginValues(raw);
+            info.SetIsAntiStocks(IsAntiChart());
+            return ViewSeries.Add(chart, seriesTable, seriesInfoList, info, s);
+        }
+        /// <summary>
+        /// Stores each live curve's raw counts as a new curve that is its spectrometer's background,
+        /// as choosing LightBK in the State column does.
+        /// </summary>
+        public void SetLBK()
+        {
+            for (int i = 0; i < countOfWorkedSpectrometers; i++)
+            {
+                int row = AddSnapshot(i, true);
+                seriesTable.Rows[row]["State"] = "LightBK";
+                SeriesViewCellValueChanged("State", seriesInfoList[row].GetSeriesIndex());
+            }
+        }
+        /// <summary>
+        /// Adds the curves read from a file. Each row belongs to the plotted spectrometer with the
+        /// same serial number, or to the first one. Their infos get spectrometer index -1: no raw
+        /// counts come with them, so a change of pattern leaves them as saved. ClearOpenSeries
+        /// removes them again.
+        /// </summary>
+        public void SetOpenSeriesInfoList(IList<ISeriesInfo> list)
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                int s = ViewSeries.FindSpectrometer(mainForm.MorphoControl, measurementPatternIndex, spectrometersList, list[i].GetSpectrometerSeiralNumber());
+                list[i].SetSpectrometerIndex(-1);
+                openSeriesList.Add(seriesInfoList[ViewSeries.Add(chart, seriesTable, seriesInfoList, list[i], s)].GetSeriesIndex());
+            }
+        }
+        /// <summary>
         /// Copies the plotted Y values of each live curve into its series info and stores fresh
         /// origin counts. activeSeriesIndexList is indexed by spectrometer index.
         /// </summary>
@@ -1884,6 +1966,26 @@ namespace DXWindowsApplication2
                         }
                     }
                 }
+            }
+        }
+        /// <summary>
+        /// The press point, in axis units, is where chart_OnMouseMove and chart_OnMouseUp measure
+        /// the gesture from. A note or flag is placed at the pressed pixel.
+        /// </summary>
+        private void chart_OnMouseDown(object sender, AxTeeChart.ITChartEvents_OnMouseDownEvent e)
+        {
+            zoomMouseDown = true;
+            zoomMouseX = chart.Axis.Bottom.CalcPosPoint(e.x);
+            zoomMouseY = chart.Axis.Left.CalcPosPoint(e.y);
+            zoom.Start(zoomState, zoomMouseX, zoomMouseY);
+            switch (zoomState)
+            {
+                case ZoomState.linepoint:
+                    GetLinePointMemo();
+                    break;
+                case ZoomState.memo:
+                    AddMemo(e.x, e.y);
+                    break;
             }
         }
         #region chart_OnMouseMove

@@ -1481,6 +1481,26 @@ namespace DXWindowsApplication2 {
             return true;
         }
         #region 曲线事件
+        /// <summary>
+        /// The press point, in axis units, is where chart_OnMouseMove and chart_OnMouseUp measure
+        /// the gesture from. A note or flag is placed at the pressed pixel.
+        /// </summary>
+        private void chart_OnMouseDown(object sender, AxTeeChart.ITChartEvents_OnMouseDownEvent e)
+        {
+            zoomMouseDown = true;
+            zoomMouseX = this.chart.Axis.Bottom.CalcPosPoint(e.x);
+            zoomMouseY = this.chart.Axis.Left.CalcPosPoint(e.y);
+            zoom.Start(zoomState, zoomMouseX, zoomMouseY);
+            switch (zoomState)
+            {
+                case ZoomState.linepoint:
+                    GetLinePointMemo();
+                    break;
+                case ZoomState.memo:
+                    this.AddMemo(e.x, e.y);
+                    break;
+            }
+        }
         private void chart_OnMouseMove(object sender, AxTeeChart.ITChartEvents_OnMouseMoveEvent e)
         {
             if (zoomMouseDown)

@@ -210,6 +210,33 @@ namespace DXWindowsApplication2
         }
 
         /// <summary>
+        /// Starts the tool of state at the press point (x, y), in axis units: the free cursor's cross,
+        /// the first tick of a width or height measure, or the threshold or baseline line at y. The
+        /// other tools draw nothing until the mouse moves.
+        /// </summary>
+        public void Start(ZoomState state, double x, double y)
+        {
+            switch (state)
+            {
+                case ZoomState.everypoint:
+                    DrawFree(x, y);
+                    break;
+                case ZoomState.width:
+                    DrawWidthFirstLine(x, y);
+                    break;
+                case ZoomState.height:
+                    DrawHeightFirstLine(x, y);
+                    break;
+                case ZoomState.threshold:
+                    DrawThresholdLine(y);
+                    break;
+                case ZoomState.baseline:
+                    DrawBaseLine(y);
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Clears only series 0; the threshold and baseline remain.
         /// </summary>
         public void Clear()

@@ -192,6 +192,7 @@ namespace DXWindowsApplication2
             findPeaks = new FindPeaks();
             axisControl = new AxisControl(chart);
             zoom = new Zoom(chart);
+            irradiance = new Irradiance();
             mainForm = f;
 
             wavelengthList = new List<double[]>();
@@ -645,6 +646,145 @@ namespace DXWindowsApplication2
                 }
                 colorIndex++;
             return c;
+        }
+
+        /// <summary>
+        /// 初始化序列信息列表
+        /// One live series per spectrometer in spectrometersList, named by its serial number, with
+        /// its wavelengths and zero counts that ChartRefresh overwrites. Its chart index is the one
+        /// seriesList holds for it, and its row goes into activeSeriesIndexList.
+        /// </summary>
+        private void InitSeriesInfoList()
+        {
+            for (int i = 0; i < spectrometersList.Count; i++)
+            {
+                int s = spectrometersList[i];
+                double[] wl = wavelengthList[s];
+                activeSeriesIndexList.Add(ViewSeries.Add(chart, seriesTable, seriesInfoList, ViewSeries.Create(mainForm.MorphoControl, measurementPatternIndex, s, wl,
+                    new double[wl.Length], mainForm.MorphoControl.GetSerialNumber(measurementPatternIndex, s), GetColor(), Default_Line_Width, axisControl.GetMode()), s));
+            }
+        }
+
+        /// <summary>
+        /// 刷新光谱仪
+        /// Follows MorphoControl after it enumerated the spectrometers again: the live series of the
+        /// old ones go and one is added for each spectrometer of the pattern now. Other series stay,
+        /// and their background and light-source roles are matched to the spectrometers again by
+        /// serial number.
+        /// </summary>
+        public void RefreshSpectrometers()
+        {
+            // Deleted from the highest chart index down, so that the lower ones stay valid. An
+            // empty sList lets DeleteSeries take live series.
+            List<int> live = new List<int>(seriesList);
+            live.Sort();
+            sList.Clear();
+            for (int i = live.Count - 1; i >= 0; i--)
+                DeleteSeries(live[i]);
+
+            IList<int> sl = mainForm.MorphoControl.GetSpectrometerIndexList(measurementPatternIndex);
+            spectrometersList.Clear();
+            seriesList.Clear();
+            wavelengthList.Clear();
+            activeSeriesIndexList.Clear();
+            for (int i = 0; i < sl.Count; i++)
+            {
+                spectrometersList.Add(sl[i]);
+                seriesList.Add(chart.SeriesCount + i);
+                wavelengthList.Add(mainForm.MorphoControl.GetWavelength(measurementPatternIndex, sl[i]));
+            }
+            countOfWorkedSpectrometers = sl.Count;
+            InitSeriesInfoList();
+            RefreshSeriesStateList();
+            SetSpectrometerList(sl);
+        }
+
+        /// <summary>
+        /// 添加光谱系列
+        /// Adds a copy of each working spectrometer's current curve as a new series.
+        /// </summary>
+        public void AddSeries()
+        {
+            for (int i = 0; i < countOfWorkedSpectrometers; i++)
+                AddSnapshot(i, false);
+        }
+
+        /// <summary>
+        /// Adds the current curve of working spectrometer i as a series, with its raw counts so that
+        /// ResetSeriesInfo can recompute it in another pattern, and returns its row. With origin the
+        /// curve is the raw counts themselves, which is what backgrounds and light sources hold.
+        /// </summary>
+        private int AddSnapshot(int i, Boolean origin)
+        {
+            int s = spectrometersList[i];
+            double[] raw = mainForm.MorphoControl.GetOriginCounts(measurementPatternIndex, s);
+            ISeriesInfo info = ViewSeries.Create(mainForm.MorphoControl, measurementPatternIndex, s, wavelenList[i], origin ? raw : GetCounts(i),
+                GetSeriesName(), GetColor(), Default_Line_Width, origin ? "Normal" : axisControl.GetMode());
+            info.SetOriginValues(raw);
+            return ViewSeries.Add(chart, seriesTable, seriesInfoList, info, s);
+        }
+
+        /// <summary>
+        /// Stores each working spectrometer's current raw curve as a new series in the role state
+        /// (AllBK, LightBK, SampleBK or LightSource), as choosing it in the State column does.
+        /// </summary>
+        private void SetReference(string state)
+        {
+            for (int i = 0; i < countOfWorkedSpectrometers; i++)
+            {
+                int row = AddSnapshot(i, true);
+                seriesTable.Rows[row]["State"] = state;
+                SeriesViewCellValueChanged("State", seriesInfoList[row].GetSeriesIndex());
+            }
+        }
+
+        /// <summary>
+        /// 设置全背景（光源背景和样品背景）
+        /// </summary>
+        public void SetBK()
+        {
+            SetReference("AllBK");
+        }
+
+        /// <summary>
+        /// 设置光源背景
+        /// </summary>
+        public void SetLBK()
+        {
+            SetReference("LightBK");
+        }
+
+        /// <summary>
+        /// 设置样品背景
+        /// </summary>
+        public void SetSBK()
+        {
+            SetReference("SampleBK");
+        }
+
+        /// <summary>
+        /// 设置光源
+        /// </summary>
+        public void SetLS()
+        {
+            SetReference("LightSource");
+        }
+
+        /// <summary>
+        /// 显示打开的光谱系列
+        /// Adds the series read from a file. Each row belongs to the working spectrometer with the
+        /// same serial number, or to the first one. Their infos get spectrometer index -1: no raw
+        /// counts come with them, so a change of pattern leaves their curves as saved.
+        /// ClearOpenSeries removes them again.
+        /// </summary>
+        public void SetOpenSeriesInfoList(IList<ISeriesInfo> list)
+        {
+            for (int i = 0; i < list.Count; i++)
+            {
+                int s = ViewSeries.FindSpectrometer(mainForm.MorphoControl, measurementPatternIndex, spectrometersList, list[i].GetSpectrometerSeiralNumber());
+                list[i].SetSpectrometerIndex(-1);
+                openSeriesList.Add(seriesInfoList[ViewSeries.Add(chart, seriesTable, seriesInfoList, list[i], s)].GetSeriesIndex());
+            }
         }
 
         public void RefreshActiveSeriesInfo()//刷新工作序列的结果,工作序列的结果，作为实际探测值
@@ -1999,6 +2139,28 @@ namespace DXWindowsApplication2
         }
         #endregion
         #region 私有
+        /// <summary>
+        /// 处理鼠标按下事件，开始当前的鼠标工具
+        /// The press point, in axis units, is where chart_OnMouseMove and chart_OnMouseUp measure
+        /// the gesture from. A note or flag is placed at the pressed pixel.
+        /// </summary>
+        private void chart_OnMouseDown(object sender, AxTeeChart.ITChartEvents_OnMouseDownEvent e)
+        {
+            zoomMouseDown = true;
+            zoomMouseX = chart.Axis.Bottom.CalcPosPoint(e.x);
+            zoomMouseY = chart.Axis.Left.CalcPosPoint(e.y);
+            zoom.Start(zoomState, zoomMouseX, zoomMouseY);
+            switch (zoomState)
+            {
+                case ZoomState.linepoint:
+                    GetLinePointMemo();
+                    break;
+                case ZoomState.memo:
+                    AddMemo(e.x, e.y);
+                    break;
+            }
+        }
+
         /// <summary>
         /// 处理鼠标移动事件，对光谱曲线进行操作
         /// </summary>
