@@ -1,10 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using AxTeeChart;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
 using DXWindowsApplication2;
 using SolbeRa.MorphoControl;
 using Xunit;
@@ -12,19 +19,24 @@ using Xunit;
 namespace Tests
 {
     // The main window over the simulated FX, as Program.Main joins it: Form1 shown by its start window.
-    // The tests pump the message loop themselves, so that the form's timers tick.
+    // The tests pump the message loop themselves, so that the form's timers tick; the form's modal
+    // dialogs are answered by the test as a user would.
     [Collection("device")]
     public class AppTests : IDisposable
     {
-        protected readonly Form1 form;
+        readonly Form1 form;
         readonly Start start;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "app-" + Guid.NewGuid().ToString("N"));
 
         public AppTests()
         {
+            Directory.CreateDirectory(dir);
             form = new Form1();
             start = new Start(form);
             start.Show();
-            Pump(() => form.Visible);
+            // Shown, and the start-up flash of the focused series is over, as before a user's first click.
+            System.Windows.Forms.Timer flash = Field<System.Windows.Forms.Timer>("timer_flash");
+            Pump(() => form.Visible && !flash.Enabled);
         }
 
         public void Dispose()
@@ -32,9 +44,10 @@ namespace Tests
             form.MorphoControl.StopContinueDetect(0);
             form.Dispose();
             start.Dispose();
+            Directory.Delete(dir, true);
         }
 
-        internal static void Pump(Func<bool> done, int ms = 10000)
+        static void Pump(Func<bool> done, int ms = 10000)
         {
             var watch = Stopwatch.StartNew();
             while (!done())
@@ -45,15 +58,92 @@ namespace Tests
             }
         }
 
-        protected T Field<T>(string name)
+        T Field<T>(string name)
         {
             return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
-        // Runs a handler of the form the way its control's event would.
-        protected void Raise(string handler, params object[] args)
+        // Runs a handler of the form the way its control's event does.
+        void Raise(string handler, params object[] args)
         {
             typeof(Form1).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        void Click(string handler) { Raise(handler, null, null); }
+
+        Control View { get { return Field<XtraTabControl>("viewTab").SelectedTabPage.Controls[0]; } }
+
+        static T ViewField<T>(Control view, string name)
+        {
+            return (T)view.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(view);
+        }
+
+        static double[] Values(AxTChart chart, int series)
+        {
+            return Enumerable.Range(0, chart.Series(series).YValues.Count).Select(i => chart.Series(series).YValues[i]).ToArray();
+        }
+
+        void SetIntegrationTime(int ms)
+        {
+            Field<ComboBoxEdit>("comSpecIntTime").EditValue = ms.ToString();
+            Raise("comSpecIntTime_Leave", null, null);
+        }
+
+        // Start › Control › Single, until the reading has come in.
+        void Single()
+        {
+            BarButtonItem single = Field<BarButtonItem>("single");
+            Click("single_ItemClick");
+            Pump(() => single.Enabled);
+        }
+
+        void Mode(string caption)
+        {
+            GalleryItem item = Field<RibbonGalleryBarItem>("modeGallery").Gallery.Groups[0].Items.Cast<GalleryItem>().Single(i => i.Caption == caption);
+            Raise("modeGallery_GalleryItemClick", null, new GalleryItemClickEventArgs(item));
+        }
+
+        // Runs an action on the next modal window that matches, once it is shown.
+        static void WhenShown(Func<Form, bool> match, Action<Form> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (shown == null) return;
+                timer.Dispose();
+                act(shown);
+            };
+            timer.Start();
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control grandchild in All(child)) yield return grandchild;
+            }
+        }
+
+        // Answers the next file dialog with a file name, as a user types it and presses Save or Open.
+        static void AnswerFileDialog(string file)
+        {
+            WhenShown(f => f.GetType().FullName.Contains("CommonDialog"), f =>
+            {
+                All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        // Darkness at 50 ms, then the same light at 100 ms: the simulated device has no shutter.
+        void TakeDarkThenLight()
+        {
+            SetIntegrationTime(50);
+            Single();
+            Click("allBK_ItemClick");
+            SetIntegrationTime(100);
+            Single();
         }
 
         [Fact]
@@ -66,20 +156,16 @@ namespace Tests
             Assert.InRange((double)row["Start"], 199, 201);
             Assert.InRange((double)row["End"], 1090, 1100);
             Assert.True((bool)row["Work"]);
-            Assert.StartsWith("Spec", Field<DevExpress.XtraTab.XtraTabControl>("viewTab").SelectedTabPage.Text);
+            Assert.StartsWith("Spec", Field<XtraTabControl>("viewTab").SelectedTabPage.Text);
         }
 
         [Fact]
         public void SingleAcquisitionPutsTheDeviceCountsIntoTheSpectrumSeries()
         {
-            Control view = Field<DevExpress.XtraTab.XtraTabControl>("viewTab").SelectedTabPage.Controls[0];
-            var chart = (AxTeeChart.AxTChart)view.GetType().GetField("chart").GetValue(view);
+            Single();
 
-            Raise("single_ItemClick", null, null);
-            Pump(() => chart.Series(3).YValues[1000] > 0);
-
-            // The frame is the device's: a dark offset of about 800 under a lamp that peaks mid-range.
-            double[] shown = Enumerable.Range(0, chart.Series(3).YValues.Count).Select(i => chart.Series(3).YValues[i]).ToArray();
+            // The device's frame: a dark offset of about 800 under a lamp that peaks mid-range.
+            double[] shown = Values(ViewField<AxTChart>(View, "chart"), 3);
             Assert.Equal(2048, shown.Length);
             Assert.InRange(shown[0], 700, 3000);
             Assert.True(shown.Max() > 10 * shown[0]);
@@ -88,18 +174,186 @@ namespace Tests
         [Fact]
         public void IntegrationTimeAndTriggerModeEditorsReachTheDevice()
         {
-            var intTime = Field<DevExpress.XtraEditors.ComboBoxEdit>("comSpecIntTime");
-            intTime.EditValue = "20";
-            Raise("comSpecIntTime_Leave", null, null);
+            SetIntegrationTime(20);
             Assert.Equal(20, form.MorphoControl.GetIntegrationTime(0, 0));
 
             // The trigger combo's items are the modes in their enum order.
-            var trigger = Field<DevExpress.XtraEditors.ComboBoxEdit>("comboTriggerMode");
+            var trigger = Field<ComboBoxEdit>("comboTriggerMode");
             foreach (TriggerControlMode mode in new[] { TriggerControlMode.posedge, TriggerControlMode.level })
             {
                 trigger.SelectedIndex = (int)mode;
                 Assert.Equal(mode, form.MorphoControl.GetTriggerMode(0, 0));
             }
+        }
+
+        [Fact]
+        public void MouseZoomOnTheChartNarrowsTheAxes()
+        {
+            Single();
+            AxTChart chart = ViewField<AxTChart>(View, "chart");
+            double width = chart.Axis.Bottom.Maximum - chart.Axis.Bottom.Minimum;
+            double bottom = chart.Axis.Left.Minimum, height = chart.Axis.Left.Maximum - bottom;
+            Field<BarButtonItem>("zoom").Down = true;
+            Click("zoom_ItemClick");
+
+            MethodInfo mouse(string name) => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            int x0 = chart.Axis.Bottom.CalcXPosValue(400), x1 = chart.Axis.Bottom.CalcXPosValue(600);
+            int y0 = chart.Axis.Left.CalcYPosValue(bottom + 0.75 * height), y1 = chart.Axis.Left.CalcYPosValue(bottom + 0.25 * height);
+            mouse("OnMouseDown").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0) });
+            mouse("OnMouseMove").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 0, x1, y1, 0) });
+            mouse("OnMouseUp").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0) });
+
+            Assert.Equal(400, chart.Axis.Bottom.Minimum, 0);
+            Assert.Equal(600, chart.Axis.Bottom.Maximum, 0);
+            Assert.True(chart.Axis.Bottom.Maximum - chart.Axis.Bottom.Minimum < width / 2);
+            Assert.InRange(chart.Axis.Left.Maximum - chart.Axis.Left.Minimum, 0.45 * height, 0.55 * height);
+        }
+
+        [Fact]
+        public void AddMakesANewSeriesFromTheLiveCurve()
+        {
+            Single();
+            AxTChart chart = ViewField<AxTChart>(View, "chart");
+            double[] live = Values(chart, 3);
+            int before = chart.SeriesCount;
+
+            Raise("AddS_Click", null, EventArgs.Empty);
+
+            Assert.Equal(before + 1, chart.SeriesCount);
+            Assert.Equal(live, Values(chart, before));
+            Assert.Equal(2, ViewField<IList<ISeriesInfo>>(View, "seriesInfoList").Count);
+        }
+
+        [Fact]
+        public void ReflectionOfTheReferenceLightIsAHundredPercent()
+        {
+            TakeDarkThenLight();
+            Click("light_ItemClick");
+            Mode("reflection");
+
+            Single();
+
+            Assert.Equal("ReflectionPattern", form.MorphoControl.GetMeasurementPatternType(0));
+            double[] reflection = Values(ViewField<AxTChart>(View, "chart"), 3);
+            Assert.InRange(reflection.Skip(300).Take(1400).Average(), 97, 103);
+        }
+
+        [Fact]
+        public void ASavedFileOpensIntoANewViewWithItsSeries()
+        {
+            Single();
+            Raise("AddS_Click", null, EventArgs.Empty);
+            string file = Path.Combine(dir, "spectrum.xml");
+            AnswerFileDialog(file);
+            Click("save_ItemClick");
+            Assert.True(File.Exists(file));
+
+            form.openNewDocument(file);
+
+            XtraTabControl tabs = Field<XtraTabControl>("viewTab");
+            Assert.Equal(2, tabs.TabPages.Count);
+            Assert.Same(tabs.TabPages[1], tabs.SelectedTabPage);
+            IList<ISeriesInfo> opened = ViewField<IList<ISeriesInfo>>(View, "seriesInfoList");
+            Assert.Contains(opened, s => s.GetSeriesName() == "001" && s.GetCounts().Length == 2048);
+        }
+
+        [Fact]
+        public void TheChromaViewFillsTheColourValuesOfACurve()
+        {
+            Click("cieView_ItemClick");
+            Assert.StartsWith("Chro", Field<XtraTabControl>("viewTab").SelectedTabPage.Text);
+
+            Single();
+
+            DataRow row = ViewField<DataTable>(View, "cieTable").Rows[0];
+            double X = Convert.ToDouble(row[4]), Y = Convert.ToDouble(row[5]), Z = Convert.ToDouble(row[6]);
+            Assert.True(X > 0 && Y > 0 && Z > 0);
+            Assert.Equal(X / (X + Y + Z), Convert.ToDouble(row[7]), 3);
+            Assert.Equal(Y / (X + Y + Z), Convert.ToDouble(row[8]), 3);
+            Assert.InRange(Convert.ToDouble(row[27]), 2000, 10000);
+        }
+
+        [Fact]
+        public void PlotOpensAReportOfTheSpectrumView()
+        {
+            Single();
+            Form report = null;
+            WhenShown(f => f.GetType().Name == "Report", f => { report = f; f.Close(); });
+
+            Click("plot_ItemClick");
+
+            Assert.NotNull(report);
+            Assert.Contains(All(report).OfType<PictureBox>(), p => p.Image != null);
+        }
+
+        [Fact]
+        public void TheSequenceFollowsTheTwoWavelengthsAcceptedInEditWavelength()
+        {
+            Single();
+            WhenShown(f => f.GetType().Name == "EditWavelength", f =>
+            {
+                NumericUpDown wavelength = All(f).OfType<NumericUpDown>().First();
+                Button add = All(f).OfType<Button>().First(b => b.Text == "Add");
+                foreach (decimal nm in new[] { 500m, 600m })
+                {
+                    wavelength.Value = nm;
+                    add.PerformClick();
+                }
+                All(f).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+            Click("addTime_ItemClick");
+            Control sequence = View;
+            Assert.StartsWith("Sequ", Field<XtraTabControl>("viewTab").SelectedTabPage.Text);
+            DataTable wavelengths = (DataTable)sequence.GetType().GetMethod("GetSequenceWavelengthTable").Invoke(sequence, null);
+            Assert.Equal(2, wavelengths.Rows.Count);
+
+            Raise("timer_Tick", null, EventArgs.Empty);
+
+            // Each trend got one point: the live counts at the pixel of its wavelength.
+            double[] live = Values(ViewField<AxTChart>(Field<XtraTabControl>("viewTab").TabPages[0].Controls[0], "chart"), 3);
+            AxTChart chart = ViewField<AxTChart>(sequence, "chart");
+            for (int k = 0; k < 2; k++)
+            {
+                Assert.Equal(1, chart.Series(3 + k).YValues.Count);
+                Assert.Equal(live[Convert.ToInt32(wavelengths.Rows[k]["WavelengthIndex"])], chart.Series(3 + k).YValues[0]);
+            }
+        }
+
+        [Fact]
+        public void SavedIrradianceCalibrationIsLoadedAndGivesTheLampBackInIrradianceMode()
+        {
+            TakeDarkThenLight();
+            string file = Path.Combine(dir, "irradiance.txt");
+            AnswerFileDialog(file);
+            Click("barButtonItem3_ItemClick");
+            Assert.Equal(2048, File.ReadAllLines(file).Length);
+
+            Field<ButtonEdit>("buttonEdit1").EditValue = file;
+            Field<CheckEdit>("checkEdit1").Checked = true;
+            Mode("irradiance");
+            Single();
+
+            // Illuminant A, the reference lamp, is 100 at 560 nm.
+            double[] wavelength = form.MorphoControl.GetWavelength(0, 0);
+            int at560 = Array.FindIndex(wavelength, w => w >= 560);
+            Assert.InRange(Values(ViewField<AxTChart>(View, "chart"), 3)[at560], 95, 105);
+        }
+
+        [Fact]
+        public void ExcelExportWritesTheSelectedChromaRows()
+        {
+            Click("cieView_ItemClick");
+            Single();
+            ViewField<DevExpress.XtraGrid.Views.Grid.GridView>(View, "cieView").SelectRow(0);
+            string file = Path.Combine(dir, "chroma.xlsx");
+            AnswerFileDialog(file);
+
+            Click("barButtonItem8_ItemClick");
+
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("SeriesName\tSpectrometer\tX\tY\tZ", lines[0]);
+            Assert.StartsWith("FX00000001\tFX", lines[1]);
         }
     }
 }
