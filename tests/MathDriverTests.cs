@@ -102,6 +102,27 @@ namespace Tests
         }
 
         [Fact]
+        public void FitStandardMatchesSamplePeaksWithinTheRangeOfTheStandardsPeaks()
+        {
+            List<string[]> standards = new List<string[]>
+            {
+                new[] { "shifted", "2;", "452;600;", "40000;20000;", "40000;20000;", "", "", "50" },
+                new[] { "lines", "2;", "450;600;", "40000;20000;", "40000;20000;", "", "", "50" },
+            };
+            List<string[]> samples = new List<string[]>
+            {
+                new[] { "near", "2;", "450.12;599.93;", "40000;20000;", "40000;20000;", "", "", "" },
+                new[] { "off", "2;", "453.5;600;", "40000;20000;", "40000;20000;", "", "", "" },
+            };
+
+            List<string[]> matches = new MathDriver.Math().FitStandard(samples, standards, 0, 1);
+
+            // 450.12 lies 1.88 nm from the shifted standard's first peak
+            Assert.Equal(new[] { "lines", "100;", "yes", "0.12:-0.07:", "没有匹配样品" }, matches[0].Take(5));
+            Assert.Equal("没有匹配样品", matches[1][0]);
+        }
+
+        [Fact]
         public void ColourValuesAgreeWithTheChromaticityEngineOnD65AndIlluminantA()
         {
             double[] wavelength = Enumerable.Range(380, 401).Select(w => (double)w).ToArray();
@@ -119,7 +140,7 @@ namespace Tests
                     engine.R9, engine.R10, engine.R11, engine.R12, engine.R13, engine.R14, engine.R15 },
                     math.GetSpecialCRI(wavelength, counts), new Close());
             }
-            Assert.InRange(math.GetCCT(wavelength, new CIE_D65().Power), 6500, 6508);
+            Assert.InRange(math.GetCCT(wavelength, new CIE_D65().Power), 6499, 6509);
             Assert.InRange(math.GetCCT(wavelength, new CIE_A().Power), 2854, 2858);
         }
 

@@ -258,20 +258,19 @@ namespace MathDriver
                     // than peaksnumRange are skipped.
                     if (sampleLength <= standLength + peaksnumRange && sampleLength >= standLength - peaksnumRange)//匹配峰一样范围内的峰值数量误差
                     {
-                        bool PeakMatch = false;
+                        bool PeakMatch = true;
                         //匹配完备性 指定区域指纹峰要完全匹配在样品光谱中保证比对成功率
                         foreach (double CurrWL in currentPeaksWL)
                         {
-                            // PeakMatch is reset for every sample peak, so only the last sample
-                            // peak decides whether the standard passes.
-                            PeakMatch = false;
+                            bool CurrMatch = false;
                             foreach (double setwl in standardWL)
                             {
-                                if (CurrWL == setwl)
+                                if (CurrWL <= setwl + peaksRange && CurrWL >= setwl - peaksRange)
                                 {
-                                    PeakMatch = true;
+                                    CurrMatch = true;
                                 }
                             }
+                            PeakMatch = PeakMatch && CurrMatch;
                         }
                         if (!PeakMatch)
                             continue;//如果匹配失败 则开始对比下一个标样
