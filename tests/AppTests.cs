@@ -354,6 +354,39 @@ namespace Tests
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("SeriesName\tSpectrometer\tX\tY\tZ", lines[0]);
             Assert.StartsWith("FX00000001\tFX", lines[1]);
+            // each name of the header stands over its value
+            string[] header = lines[0].Split('\t'), values = lines[1].Split('\t');
+            DataRow row = ViewField<DataTable>(View, "cieTable").Rows[0];
+            foreach (string name in new[] { "RA", "R1", "R15", "DC", "CCT" })
+                Assert.Equal(row[name].ToString(), values[Array.IndexOf(header, name)]);
+        }
+
+        [Fact]
+        public void RamanActionShowsTheShiftRangeTheUserSet()
+        {
+            Click("addRaman_ItemClick");
+            Field<BarEditItem>("rstart").EditValue = 500;
+            Field<BarEditItem>("rend").EditValue = 3000;
+
+            Click("romanAction_ItemClick");
+            Single();
+
+            AxTChart chart = ViewField<AxTChart>(View, "chart");
+            Assert.Equal(new[] { 500.0, 3000 }, new[] { chart.Axis.Bottom.Minimum, chart.Axis.Bottom.Maximum });
+        }
+
+        [Fact]
+        public void TransposeWritesAnAutoSaveFileAsOneRowPerWavelengthBesideIt()
+        {
+            string file = Path.Combine(dir, "FX00000001_2026-12-15 10-00-00 000.txt");
+            File.WriteAllText(file, "400.5 401 401.5 \r\n2026-12-15 10:00:00 100\r\n10 20 30 \r\n2026-12-15 10:00:01 100\r\n11 21 31 \r\n");
+            AnswerFileDialog(file);
+            WhenShown(f => f.Text == "Tip", f => f.Close());
+
+            Click("barButtonItem11_ItemClick");
+
+            string[] lines = File.ReadAllLines(Path.Combine(dir, "T_FX00000001_2026-12-15 10-00-00 000.txt"));
+            Assert.Equal(new[] { "400.5\t10\t11\t", "401\t20\t21\t", "401.5\t30\t31\t" }, lines.Skip(1).Take(3));
         }
     }
 }

@@ -321,7 +321,6 @@ namespace DXWindowsApplication2
             //拉曼视图名持有Raman关键字
             if (viewTab.SelectedTabPage.Text.Substring(0, 4) == "Rama")
             {
-                ramanViewList[viewPageIndexList[selectedPageIndex]].SetXRange(Convert.ToDouble(rstart.EditValue), Convert.ToDouble(rend.EditValue));
                 // 将拉曼图反序
                 ramanViewList[viewPageIndexList[selectedPageIndex]].AntiChart((bool)antiStocks.EditValue);
                 //若激发光波长为空默认波长为785
@@ -358,6 +357,7 @@ namespace DXWindowsApplication2
                     }
                 }
                 ramanViewList[viewPageIndexList[selectedPageIndex]].SetLaser(Convert.ToDouble(laserWave.EditValue));
+                ramanViewList[viewPageIndexList[selectedPageIndex]].SetXRange(Convert.ToDouble(rstart.EditValue), Convert.ToDouble(rend.EditValue));
             }
             else
             {
@@ -729,12 +729,14 @@ namespace DXWindowsApplication2
         }
 
         /// <summary>
-        /// Restores the layout that Form1_FormClosed saved under the Custom key. If that fails, the
+        /// Saves the designed layout under the Default key that View › Default restores, then
+        /// restores the layout that Form1_FormClosed saved under the Custom key. If that fails, the
         /// series focus handler is run once so the dependent controls are filled. A visible
         /// sequence panel after the restore also brings up the series panel.
         /// </summary>
         private void Form1_Shown(object sender, EventArgs e)
         {
+            dockManager1.SaveLayoutToRegistry(@"Software\SolbeRa\Morpho\View\Default");
             try
             {
                 //读取窗函数子面板布局

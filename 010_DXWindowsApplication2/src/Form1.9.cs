@@ -164,7 +164,7 @@ namespace DXWindowsApplication2
             if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 System.IO.StreamWriter sw = new System.IO.StreamWriter(saveFileDialog1.FileName, true);
-                sw.WriteLine("SeriesName Spectrometer X Y Z x y z RA DC R1 R2 R3 R4 R5 R6 R7 R8 R9 R10 R11 R12 R13 R14 R15 L* a* b* CCT DW Whiteness");
+                sw.WriteLine("SeriesName Spectrometer X Y Z x y z RA R1 R2 R3 R4 R5 R6 R7 R8 R9 R10 R11 R12 R13 R14 R15 DC L* a* b* CCT DW Whiteness");
                 int[] rows = chromaViewList[viewPageIndexList[selectedPageIndex]].getSelectedRows();
                 for (int i = 0; i < rows.Length; i++)
                 {
@@ -188,7 +188,7 @@ namespace DXWindowsApplication2
                 appexcel.Application.Workbooks.Add(true);
                 Microsoft.Office.Interop.Excel._Workbook b = appexcel.ActiveWorkbook;
                 Microsoft.Office.Interop.Excel._Worksheet a = (Microsoft.Office.Interop.Excel._Worksheet)b.ActiveSheet;
-                string contents = "SeriesName Spectrometer X Y Z x y z RA DC R1 R2 R3 R4 R5 R6 R7 R8 R9 R10 R11 R12 R13 R14 R15 L* a* b* CCT DW Whiteness";
+                string contents = "SeriesName Spectrometer X Y Z x y z RA R1 R2 R3 R4 R5 R6 R7 R8 R9 R10 R11 R12 R13 R14 R15 DC L* a* b* CCT DW Whiteness";
                 char[] charSpilt = new char[] { ' ' };
                 string[] arraystr = contents.Split(charSpilt);
                 for (int m = 0; m < arraystr.Length; m++)
@@ -360,7 +360,7 @@ namespace DXWindowsApplication2
                 string strfile = openFileDlg.FileName;//获取打开的文件的路径和名字
                 System.IO.StreamReader sr = new System.IO.StreamReader(strfile);//读取打开的文件
                 string path = strfile;
-                string[] strsplit = path.Split('\\');//再次分割为数组
+                string[] strsplit = path.Split('\\', '/');//再次分割为数组
                 strsplit[strsplit.Length - 1] = "T_" + strsplit[strsplit.Length - 1];//将要写入的txt文件保存于原文件相同的目录里
                 string path2 = "";
                 for (int i = 0; i < strsplit.Length - 1; i++) path2 += strsplit[i] + "\\";
