@@ -83,6 +83,21 @@ namespace Tests
             return Enumerable.Range(0, chart.Series(series).YValues.Count).Select(i => chart.Series(series).YValues[i]).ToArray();
         }
 
+        // A mouse event as the control gets it from the mouse.
+        static void Mouse(Control control, string handler, MouseEventArgs e)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+        }
+
+        // A click on a row of a grid, in its first shown column.
+        static void ClickRow(DataGridView grid, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.FirstDisplayedScrollingColumnIndex, row, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            Mouse(grid, "OnMouseDown", e);
+            Mouse(grid, "OnMouseUp", e);
+        }
+
         void SetIntegrationTime(int ms)
         {
             Field<ComboBoxEdit>("comSpecIntTime").EditValue = ms.ToString();
@@ -196,12 +211,11 @@ namespace Tests
             Field<BarButtonItem>("zoom").Down = true;
             Click("zoom_ItemClick");
 
-            MethodInfo mouse(string name) => typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
             int x0 = chart.Axis.Bottom.CalcXPosValue(400), x1 = chart.Axis.Bottom.CalcXPosValue(600);
             int y0 = chart.Axis.Left.CalcYPosValue(bottom + 0.75 * height), y1 = chart.Axis.Left.CalcYPosValue(bottom + 0.25 * height);
-            mouse("OnMouseDown").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0) });
-            mouse("OnMouseMove").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 0, x1, y1, 0) });
-            mouse("OnMouseUp").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0) });
+            Mouse(chart, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0));
+            Mouse(chart, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x1, y1, 0));
+            Mouse(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
 
             Assert.Equal(400, chart.Axis.Bottom.Minimum, 0);
             Assert.Equal(600, chart.Axis.Bottom.Maximum, 0);
@@ -344,7 +358,7 @@ namespace Tests
         {
             Click("cieView_ItemClick");
             Single();
-            ViewField<DevExpress.XtraGrid.Views.Grid.GridView>(View, "cieView").SelectRow(0);
+            ClickRow(ViewField<DevExpress.XtraGrid.GridControl>(View, "CIESet"), 0);
             string file = Path.Combine(dir, "chroma.xlsx");
             AnswerFileDialog(file);
 

@@ -198,6 +198,11 @@ namespace DXWindowsApplication2
             this.deleteToolStripMenuItem.Text = "Delete";
             this.deleteToolStripMenuItem.Click += new System.EventHandler(this.deleteToolStripMenuItem_Click);
             // 
+            // memoImage: the flags' art does not ship; blank placeholders stand in for it
+            // 
+            this.memoImage.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.memoImage.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
+            // 
             // timer_dete
             // 
             this.timer_dete.Tick += new System.EventHandler(this.timer_dete_Tick);

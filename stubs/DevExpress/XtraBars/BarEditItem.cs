@@ -68,7 +68,10 @@ namespace DevExpress.XtraBars
             {
                 label.Click += (s, e) => RaiseItemClick();
             }
-            return new ToolStripControlHost(panel);
+            ToolStripControlHost view = new ToolStripControlHost(panel);
+            // the caption's width is known once the ribbon's font reaches it
+            label.SizeChanged += (s, e) => UpdateView(view);
+            return view;
         }
 
         internal override void UpdateView(ToolStripItem view)

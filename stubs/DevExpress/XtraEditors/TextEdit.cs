@@ -62,12 +62,18 @@ namespace DevExpress.XtraEditors
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>The border is set before the handle is made: Mono makes a changed border a new window and leaves the old one on screen.</summary>
+        protected override void CreateHandle()
+        {
+            if (properties.BorderStyle == BorderStyles.NoBorder) BorderStyle = BorderStyle.None;
+            base.CreateHandle();
+        }
+
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
             properties.Appearance.ApplyTo(this);
             ReadOnly = properties.ReadOnly;
-            if (properties.BorderStyle == BorderStyles.NoBorder) BorderStyle = BorderStyle.None;
         }
     }
 
