@@ -83,6 +83,11 @@ namespace Tests
             return Enumerable.Range(0, chart.Series(series).YValues.Count).Select(i => chart.Series(series).YValues[i]).ToArray();
         }
 
+        static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+        }
+
         // A mouse event as the control gets it from the mouse.
         static void Mouse(Control control, string handler, MouseEventArgs e)
         {
@@ -378,11 +383,16 @@ namespace Tests
         [Fact]
         public void RamanActionShowsTheShiftRangeTheUserSet()
         {
+            Click("roman_ItemClick");
             Click("addRaman_ItemClick");
             Field<BarEditItem>("rstart").EditValue = 500;
-            Field<BarEditItem>("rend").EditValue = 3000;
-
-            Click("romanAction_ItemClick");
+            // End typed into the ribbon, with no Enter, then Action clicked
+            ToolStripControlHost endItem = Controls(form).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripControlHost>())
+                .Single(h => h.Control.Controls[0].Text == "End");
+            Control end = endItem.Control.Controls[1];
+            end.Focus();
+            end.Controls.OfType<TextBox>().Single().Text = "3000";
+            endItem.Owner.Items.Cast<ToolStripItem>().Single(i => i.Text == "Action").PerformClick();
             Single();
 
             AxTChart chart = ViewField<AxTChart>(View, "chart");

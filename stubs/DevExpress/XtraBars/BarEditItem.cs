@@ -58,10 +58,12 @@ namespace DevExpress.XtraBars
                 control.Click += (s, e) => RaiseItemClick();
                 control.Enter += (s, e) =>
                 {
+                    Editing = editor;
                     ItemCancelEventArgs args = new ItemCancelEventArgs();
                     ShowingEditor?.Invoke(this, args);
                     if (args.Cancel) panel.Parent?.Focus();
                 };
+                control.Leave += (s, e) => { if (Editing == editor) Editing = null; };
                 panel.Controls.Add(control);
             }
             else

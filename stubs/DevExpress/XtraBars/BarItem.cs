@@ -8,6 +8,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
@@ -101,7 +103,15 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        protected void RaiseItemClick() { ItemClick?.Invoke(this, new ItemClickEventArgs(this)); }
+        /// <summary>The in-ribbon editor that has the focus, if any.</summary>
+        internal static IEditor Editing;
+
+        /// <summary>The editor being edited posts its typed value first, as the host ends it when an item is clicked.</summary>
+        protected void RaiseItemClick()
+        {
+            (Editing as SpinEdit)?.PostEditText();
+            ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+        }
 
         /// <summary>A new view of this item for one link.</summary>
         internal abstract ToolStripItem CreateView();

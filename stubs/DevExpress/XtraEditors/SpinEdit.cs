@@ -70,8 +70,21 @@ namespace DevExpress.XtraEditors
         /// <summary>Typed text counts before Leave is raised, as the callers read EditValue there.</summary>
         protected override void OnLeave(EventArgs e)
         {
-            if (UserEdit) ValidateEditText();
+            PostEditText();
             base.OnLeave(e);
+        }
+
+        /// <summary>Mono keeps ChangingText set when the shown text is unchanged, and the next typed key would not count.</summary>
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
+        }
+
+        /// <summary>Typed text becomes the value, as on Enter or on leaving the editor.</summary>
+        internal void PostEditText()
+        {
+            if (UserEdit) ValidateEditText();
         }
 
         protected override void OnHandleCreated(EventArgs e)
