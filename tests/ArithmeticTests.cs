@@ -30,6 +30,10 @@ namespace Tests
             Assert.Equal(600, peaks[1][2], 5.0);
             Assert.Equal(20, peaks[1][3], 0.2);
             Assert.Equal(1.0646 * peaks[1][2] * peaks[1][3], peaks[1][4], 1e-6);
+
+            // a smoothing width of 0 leaves the derivative unsmoothed
+            var unsmoothed = new FindPeaks().findPeaks(x, y, 0, 100, 0, 9);
+            Assert.Equal(new[] { 500, 650.3 }, unsmoothed.Select(p => Math.Round(p[1], 1)).Distinct());
         }
 
         [Fact]

@@ -66,7 +66,7 @@ namespace SolbeRa.Arithmetic
             double ampx = AmpThreshold;   
 
             //峰标志起点
-            int loop = (int)(2 * round(smoothwidthd / 2) - 1);
+            int loop = Math.Max(1, (int)(2 * round(smoothwidthd / 2) - 1));
             int totaldata = dataY.Length;
             //一、对强度的光谱数据进行查峰, 获取候选的峰起点
 
