@@ -26,10 +26,13 @@ namespace DownLoadImage
                 if (request != null)
                 {
                     Stream remoteStream = request.GetResponse().GetResponseStream();
-                    // The stream is closed right after decoding, though GDI+ may expect it open
-                    // for the image's lifetime.
-                    Image countImage = Image.FromStream(remoteStream);
+                    MemoryStream bufferStream = new MemoryStream();
+                    remoteStream.CopyTo(bufferStream);
                     remoteStream.Close();
+                    bufferStream.Position = 0;
+                    // The image is decoded from an in-memory copy, which stays open
+                    // for the image's lifetime as GDI+ expects.
+                    Image countImage = Image.FromStream(bufferStream);
                     image = countImage;
                     return true;
                 }
