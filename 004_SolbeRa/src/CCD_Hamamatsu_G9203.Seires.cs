@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 
 namespace SolbeRa
 {
@@ -12,20 +13,29 @@ namespace SolbeRa
             set { temperature = value; }
         }
 
-        private bool sendSpectrumFlag;
+        private volatile bool sendSpectrumFlag;
+        private readonly object flagLock = new object();
 
         public bool SendSpectrumFlag
         {
             get { return sendSpectrumFlag; }
-            set { sendSpectrumFlag = value; }
+            set { lock (flagLock) { sendSpectrumFlag = value; Monitor.PulseAll(flagLock); } }
         }
 
-        private bool readTemperatrueFlag;
+        private volatile bool readTemperatrueFlag;
 
         public bool ReadTemperatureFlag
         {
             get { return readTemperatrueFlag; }
-            set { readTemperatrueFlag = value; }
+            set
+            {
+                lock (flagLock)
+                {
+                    while (value && sendSpectrumFlag) Monitor.Wait(flagLock);
+                    readTemperatrueFlag = value;
+                    Monitor.PulseAll(flagLock);
+                }
+            }
         }
 
         public CCD_Hamamatsu_G9203_Seires()
@@ -70,8 +80,11 @@ namespace SolbeRa
         /// </summary>
         public override void SendSpectrum(bool withoutBK)
         {
-            while (ReadTemperatureFlag) ;
-            SendSpectrumFlag = true;
+            lock (flagLock)
+            {
+                while (readTemperatrueFlag) Monitor.Wait(flagLock);
+                sendSpectrumFlag = true;
+            }
             instruction.WriteNIRCommand();
             instruction.ReadyReadDataFromNIR();
             while (!instruction.checkData) instruction.ReadyReadDataFromNIR();

@@ -4,25 +4,31 @@ using System.Threading;
 namespace SolbeRa
 {
     /// <summary>
-    /// NIR model; SendSpectrumFlag and ReadTemperatureFlag are meant to keep a spectrum read and a
-    /// temperature read from overlapping.
+    /// NIR model; SendSpectrumFlag and ReadTemperatureFlag keep a spectrum read and a temperature
+    /// read from overlapping.
     /// </summary>
     class CCD_Hamamatsu_G9208_Seires : USBSpectrometer
     {
         private double temperature;
-        private bool sendSpectrumFlag;
-        private bool readTemperatrueFlag;
+        private volatile bool sendSpectrumFlag;
+        private volatile bool readTemperatrueFlag;
+        private readonly object flagLock = new object();
 
         public double Temperature { get => temperature; set => temperature = value; }
 
-        public bool SendSpectrumFlag { get => sendSpectrumFlag; set => sendSpectrumFlag = value; }
+        public bool SendSpectrumFlag { get => sendSpectrumFlag; set { lock (flagLock) { sendSpectrumFlag = value; Monitor.PulseAll(flagLock); } } }
 
         public bool ReadTemperatureFlag
         {
             get { return readTemperatrueFlag; }
             set
             {
-                readTemperatrueFlag = value;
+                lock (flagLock)
+                {
+                    while (value && sendSpectrumFlag) Monitor.Wait(flagLock);
+                    readTemperatrueFlag = value;
+                    Monitor.PulseAll(flagLock);
+                }
             }
         }
 
@@ -54,12 +60,14 @@ namespace SolbeRa
 
         public override void SendSpectrum(Boolean withoutBK)
         {
-            // Busy-waits with no sleep or timeout while a temperature read is flagged; the flag
-            // fields are not volatile, so another thread's write may not be seen.
-            while (ReadTemperatureFlag) { }
-            // Set before the command so a temperature reader can see a read is in progress; it
-            // stays set if any step below throws.
-            SendSpectrumFlag = true;
+            // Waits with no timeout while a temperature read is flagged. The flag is set before the
+            // command so a temperature reader can see a read is in progress; it stays set if any
+            // step below throws.
+            lock (flagLock)
+            {
+                while (readTemperatrueFlag) Monitor.Wait(flagLock);
+                sendSpectrumFlag = true;
+            }
             instruction.WriteNIRCommand();
             instruction.ReadyReadDataFromNIR();
             while (!instruction.checkData) instruction.ReadyReadDataFromNIR();

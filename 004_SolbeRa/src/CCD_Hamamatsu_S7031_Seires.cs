@@ -12,8 +12,9 @@ namespace SolbeRa
     class CCD_Hamamatsu_S7031_Seires:USBSpectrometer
     {
 	   private double temperature;
-	   private bool sendSpectrumFlag;
-	   private bool readTemperatrueFlag;
+	   private volatile bool sendSpectrumFlag;
+	   private volatile bool readTemperatrueFlag;
+	   private readonly object flagLock = new object();
 
 	   public double Temperature{
 		        get {return temperature;}
@@ -21,11 +22,18 @@ namespace SolbeRa
             }
 	   public bool SendSpectrumFlag{
 		   get {return sendSpectrumFlag;}
-           set {sendSpectrumFlag = value;}
+           set {lock (flagLock) { sendSpectrumFlag = value; Monitor.PulseAll(flagLock); }}
 	   }
 	   public bool ReadTemperatureFlag{
 		   get {return readTemperatrueFlag;}
-           set {readTemperatrueFlag = value;}
+           set {
+               lock (flagLock)
+               {
+                   while (value && sendSpectrumFlag) Monitor.Wait(flagLock);
+                   readTemperatrueFlag = value;
+                   Monitor.PulseAll(flagLock);
+               }
+           }
 	   }
 
 	   public CCD_Hamamatsu_S7031_Seires() {
@@ -74,8 +82,11 @@ namespace SolbeRa
         }
         public override void SendSpectrum(bool withoutBK)
         {
-            while(ReadTemperatureFlag);
-            SendSpectrumFlag = true;
+            lock (flagLock)
+            {
+                while (readTemperatrueFlag) Monitor.Wait(flagLock);
+                sendSpectrumFlag = true;
+            }
 
             while (!instruction.checkData)
             {
