@@ -31,6 +31,7 @@ namespace SolbeRa
         /// before it starts a read.
         /// </summary>
         private bool readTemperatrueFlag = false;
+        private readonly object flagLock = new object();
         /// <summary>
         /// Detector pixel indices read from the device at construction. SendSpectrum patches them
         /// only when there are 1 to 7 entries.
@@ -166,21 +167,19 @@ namespace SolbeRa
         /// </summary>
         public override void SendSpectrum(bool withoutBK)
         {
-            if (ReadTemperatureFlag)
-            { 
-                // Busy-waits in 1 ms steps. It has no timeout, so a flag that never clears blocks
-                // this call.
-                while(true)
+            // Busy-waits in 1 ms steps. It has no timeout, so a flag that never clears blocks
+            // this call.
+            while(true)
+            {
+                lock (flagLock)
                 {
                     if (!ReadTemperatureFlag)
                     {
+                        SendSpectrumFlag = true;
                         break;
                     }
-                    else
-                    {
-                        Thread.Sleep(1);
-                    }
                 }
+                Thread.Sleep(1);
             }
             
             try
@@ -254,10 +253,17 @@ namespace SolbeRa
                                 spectrumCounts[index1] = spectrumCounts[2];
                                 spectrumCounts[index2] = spectrumCounts[2];
                             }
-                            if (index2 == (Counts.Length - 1))
+                            else if (index2 == (Counts.Length - 1))
                             {
-                                spectrumCounts[index1] = spectrumCounts[index2 - 1];
-                                spectrumCounts[index2] = spectrumCounts[index2 - 1];
+                                spectrumCounts[index1] = spectrumCounts[index1 - 1];
+                                spectrumCounts[index2] = spectrumCounts[index1 - 1];
+                            }
+                            else
+                            {
+                                // Interior pair: both take the average of the good pixels on
+                                // either side of the pair.
+                                spectrumCounts[index1] = (spectrumCounts[index1 - 1] + spectrumCounts[index2 + 1]) / 2;
+                                spectrumCounts[index2] = spectrumCounts[index1];
                             }
                         }
                         else
@@ -300,11 +306,12 @@ namespace SolbeRa
                             int indexk = BadPointIndex[i + 1];
                             if (indexi - indexj == 1)
                             {
+                                int right = (indexk - indexi == 1) ? indexk + 1 : indexi + 1;
                                 if (indexj == 0)
                                 {
-                                    spectrumCounts[indexi] = spectrumCounts[indexi + 1];
+                                    spectrumCounts[indexi] = spectrumCounts[right];
                                 }
-                                else if (indexi == (spectrumCounts.Length - 1))
+                                else if (indexi == (spectrumCounts.Length - 1) || right == spectrumCounts.Length)
                                 {
                                     spectrumCounts[indexi] = spectrumCounts[indexj - 1];
                                 }
@@ -312,7 +319,7 @@ namespace SolbeRa
                                 {
                                     // The pixel before this one is also bad, so the average skips
                                     // past it to indexj - 1.
-                                    spectrumCounts[indexi] = (spectrumCounts[indexi + 1] + spectrumCounts[indexj - 1]) / 2;
+                                    spectrumCounts[indexi] = (spectrumCounts[right] + spectrumCounts[indexj - 1]) / 2;
                                 }
                             }
                             else if (indexk - indexi == 1)
@@ -351,13 +358,18 @@ namespace SolbeRa
                             int start1 = BadPointIndex[1];
                             if (start1 - start == 1)
                             {
+                                int startRight = (BadPointIndex[2] - start1 == 1) ? BadPointIndex[2] + 1 : start1 + 1;
                                 if (start == 0)
                                 {
-                                    spectrumCounts[start] = spectrumCounts[2];
+                                    spectrumCounts[start] = spectrumCounts[startRight];
+                                }
+                                else if (startRight == spectrumCounts.Length)
+                                {
+                                    spectrumCounts[start] = spectrumCounts[start - 1];
                                 }
                                 else
                                 {
-                                    spectrumCounts[start] = (spectrumCounts[start - 1] + spectrumCounts[start1 + 1]) / 2;
+                                    spectrumCounts[start] = (spectrumCounts[start - 1] + spectrumCounts[startRight]) / 2;
                                 }
                             }
                             else
@@ -598,16 +610,23 @@ namespace SolbeRa
         /// </summary>
         public override double getTECTemperature()
         {
-            if (SendSpectrumFlag)
+            bool spectrumBusy;
+            lock (flagLock)
+            {
+                spectrumBusy = SendSpectrumFlag;
+                if (!spectrumBusy)
+                {
+                    // Blocks SendSpectrum from starting until the cooler read finishes. The finally
+                    // clears the flag even if the read throws.
+                    ReadTemperatureFlag = true;
+                }
+            }
+            if (spectrumBusy)
             {
                 return Temperature;
             }
             else
             {
-                // Blocks SendSpectrum from starting until the cooler read finishes. The finally
-                // clears the flag even if the read throws.
-                ReadTemperatureFlag = true;
-
                 try
                 {
                     Temperature = tecController.getTECTemperature(4);
