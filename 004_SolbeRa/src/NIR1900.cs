@@ -25,6 +25,7 @@ namespace SolbeRa
         private double temperature = 0;
         private bool sendSpectrumFlag = false;
         private bool readTemperatrueFlag = false;
+        private readonly object flagLock = new object();
         /// <summary>
         /// Bad detector pixel indices loaded in the constructor. Patching runs only for lists of 1
         /// to 7 entries.
@@ -153,20 +154,18 @@ namespace SolbeRa
         /// </summary>
         public override void SendSpectrum(bool withoutBK)
         {
-            if (ReadTemperatureFlag)
+            // Spins in 1 ms sleeps with no timeout until the temperature read clears its flag.
+            while (true)
             {
-                // Spins in 1 ms sleeps with no timeout until the temperature read clears its flag.
-                while (true)
+                lock (flagLock)
                 {
                     if (!ReadTemperatureFlag)
                     {
+                        SendSpectrumFlag = true;
                         break;
                     }
-                    else
-                    {
-                        Thread.Sleep(1);
-                    }
                 }
+                Thread.Sleep(1);
             }
 
             try
@@ -234,10 +233,15 @@ namespace SolbeRa
                                 spectrumCounts[index1] = spectrumCounts[2];
                                 spectrumCounts[index2] = spectrumCounts[2];
                             }
-                            if (index2 == (Counts.Length - 1))
+                            else if (index2 == (Counts.Length - 1))
                             {
-                                spectrumCounts[index1] = spectrumCounts[index2 - 1];
-                                spectrumCounts[index2] = spectrumCounts[index2 - 1];
+                                spectrumCounts[index1] = spectrumCounts[index1 - 1];
+                                spectrumCounts[index2] = spectrumCounts[index1 - 1];
+                            }
+                            else
+                            {
+                                spectrumCounts[index1] = (spectrumCounts[index1 - 1] + spectrumCounts[index2 + 1]) / 2;
+                                spectrumCounts[index2] = spectrumCounts[index1];
                             }
                         }
                         else
@@ -279,11 +283,12 @@ namespace SolbeRa
                             int indexk = BadPointIndex[i + 1];
                             if (indexi - indexj == 1)
                             {
+                                int right = (indexk - indexi == 1) ? indexk + 1 : indexi + 1;
                                 if (indexj == 0)
                                 {
-                                    spectrumCounts[indexi] = spectrumCounts[indexi + 1];
+                                    spectrumCounts[indexi] = spectrumCounts[right];
                                 }
-                                else if (indexi == (spectrumCounts.Length - 1))
+                                else if (indexi == (spectrumCounts.Length - 1) || right == spectrumCounts.Length)
                                 {
                                     spectrumCounts[indexi] = spectrumCounts[indexj - 1];
                                 }
@@ -291,7 +296,7 @@ namespace SolbeRa
                                 {
                                     // The left neighbour is bad, so the average skips it and
                                     // reaches one pixel further left.
-                                    spectrumCounts[indexi] = (spectrumCounts[indexi + 1] + spectrumCounts[indexj - 1]) / 2;
+                                    spectrumCounts[indexi] = (spectrumCounts[right] + spectrumCounts[indexj - 1]) / 2;
                                 }
                             }
                             else if (indexk - indexi == 1)
@@ -330,13 +335,18 @@ namespace SolbeRa
                             int start1 = BadPointIndex[1];
                             if (start1 - start == 1)
                             {
+                                int startRight = (BadPointIndex[2] - start1 == 1) ? BadPointIndex[2] + 1 : start1 + 1;
                                 if (start == 0)
                                 {
-                                    spectrumCounts[start] = spectrumCounts[2];
+                                    spectrumCounts[start] = spectrumCounts[startRight];
+                                }
+                                else if (startRight == spectrumCounts.Length)
+                                {
+                                    spectrumCounts[start] = spectrumCounts[start - 1];
                                 }
                                 else
                                 {
-                                    spectrumCounts[start] = (spectrumCounts[start - 1] + spectrumCounts[start1 + 1]) / 2;
+                                    spectrumCounts[start] = (spectrumCounts[start - 1] + spectrumCounts[startRight]) / 2;
                                 }
                             }
                             else
@@ -558,15 +568,23 @@ namespace SolbeRa
         /// </summary>
         public override double getTECTemperature()
         {
-            if (SendSpectrumFlag)
+            bool spectrumBusy;
+            lock (flagLock)
+            {
+                spectrumBusy = SendSpectrumFlag;
+                if (!spectrumBusy)
+                {
+                    // Makes SendSpectrum wait. The finally always releases it, even if the cooler read
+                    // throws.
+                    ReadTemperatureFlag = true;
+                }
+            }
+            if (spectrumBusy)
             {
                 return Temperature;
             }
             else
             {
-                // Makes SendSpectrum wait. The finally always releases it, even if the cooler read
-                // throws.
-                ReadTemperatureFlag = true;
 
                 try
                 {
