@@ -34,12 +34,14 @@ namespace SolbeRa
         /// <summary>
         /// 说明是否正在发送光谱数据
         /// </summary>
-        private bool sendSpectrumFlag = false;
+        private volatile bool sendSpectrumFlag = false;
+
+        private readonly object usbLock = new object();
 
         /// <summary>
         /// 控制温度查询锁
         /// </summary>
-        private bool readTemperatrueFlag = false;
+        private volatile bool readTemperatrueFlag = false;
 
         /// <summary>
         /// 说明是否正在发送光谱数据
@@ -177,6 +179,7 @@ namespace SolbeRa
                     Thread.Sleep(1);
                 }
             }
+            lock (usbLock)
             try
             {
                 // Set before polling begins so getTECTemperature returns the cached value rather
@@ -247,8 +250,8 @@ namespace SolbeRa
                             BadPointTemp = BadPointIndex[1];
                             // Two adjacent bad pixels are both filled with one value: pixel 2 when
                             // the pair starts at 0, or the pixel before the pair when it ends at
-                            // the last index. An adjacent pair that touches neither end is left
-                            // unchanged.
+                            // the last index. An adjacent pair that touches neither end takes the
+                            // mean of the pixels on either side of the pair.
                             if (BadPointTemp - BadPoint == 1)
                             {
                                 if (BadPoint == 0)
@@ -256,10 +259,15 @@ namespace SolbeRa
                                     dataTemp[BadPoint] = dataTemp[2];
                                     dataTemp[BadPointTemp] = dataTemp[2];
                                 }
-                                if (BadPointTemp == Counts.Length - 1)
+                                else if (BadPointTemp == Counts.Length - 1)
                                 {
-                                    dataTemp[BadPoint] = dataTemp[BadPointTemp-1];
-                                    dataTemp[BadPointTemp] = dataTemp[BadPointTemp - 1];
+                                    dataTemp[BadPoint] = dataTemp[BadPoint - 1];
+                                    dataTemp[BadPointTemp] = dataTemp[BadPoint - 1];
+                                }
+                                else
+                                {
+                                    dataTemp[BadPoint] = (double)(dataTemp[BadPoint - 1] + dataTemp[BadPointTemp + 1]) / 2;
+                                    dataTemp[BadPointTemp] = dataTemp[BadPoint];
                                 }
                             }
                             else
@@ -307,17 +315,18 @@ namespace SolbeRa
                                 BadPointNext = BadPointIndex[i + 1];
                                 if (BadPointTemp - BadPointFront == 1)
                                 {
+                                    int right = (BadPointNext - BadPointTemp == 1) ? BadPointNext + 1 : BadPointTemp + 1;
                                     if (BadPointFront == 0)
                                     {
-                                        dataTemp[BadPointTemp] = dataTemp[BadPointTemp + 1];
+                                        dataTemp[BadPointTemp] = dataTemp[right];
                                     }
-                                    else if (BadPointTemp == dataTemp.Length - 1)
+                                    else if (BadPointTemp == dataTemp.Length - 1 || right == dataTemp.Length)
                                     {
                                         dataTemp[BadPointTemp] = dataTemp[BadPointFront - 1];
                                     }
                                     else
                                     {
-                                        dataTemp[BadPointTemp] = (double)(dataTemp[BadPointTemp + 1] + dataTemp[BadPointFront - 1]) / 2;
+                                        dataTemp[BadPointTemp] = (double)(dataTemp[right] + dataTemp[BadPointFront - 1]) / 2;
                                     }
                                 }
                                 else if (BadPointNext - BadPointTemp == 1)
@@ -360,16 +369,21 @@ namespace SolbeRa
                                 BadPointTemp = BadPointIndex[1];
                                 if (BadPointTemp - BadPoint == 1)
                                 {
+                                    int startRight = (BadPointIndex[2] - BadPointTemp == 1) ? BadPointIndex[2] + 1 : BadPointTemp + 1;
                                     if (BadPoint == 0)
                                     {
-                                        dataTemp[BadPoint] = dataTemp[2];
+                                        dataTemp[BadPoint] = dataTemp[startRight];
+                                    }
+                                    else if (startRight == dataTemp.Length)
+                                    {
+                                        dataTemp[BadPoint] = dataTemp[BadPoint - 1];
                                     }
                                     else
                                     {
-                                        // When the first bad pixel is followed by another bad
-                                        // pixel, it averages index-1 and index+2 so that the
-                                        // second bad value is skipped.
-                                        dataTemp[BadPoint] = (double)(dataTemp[BadPoint - 1] + dataTemp[BadPoint + 2]) / 2;
+                                        // When the first bad pixel is followed by one or two
+                                        // more bad pixels in a row, it averages index-1 and the
+                                        // pixel just past them, so those bad values are skipped.
+                                        dataTemp[BadPoint] = (double)(dataTemp[BadPoint - 1] + dataTemp[startRight]) / 2;
                                     }
                                 }
                                 else
@@ -652,7 +666,7 @@ namespace SolbeRa
         {
             // While a spectrum is being sent, the last cached temperature is returned rather than
             // querying the device.
-            if (!SendSpectrumFlag)
+            if (!SendSpectrumFlag && Monitor.TryEnter(usbLock))
             {
                 // 说明正在读取温度
                 ReadTemperatureFlag = true;
@@ -666,6 +680,7 @@ namespace SolbeRa
                     // Cleared in finally so that a failed read cannot leave SendSpectrum waiting
                     // forever.
                     ReadTemperatureFlag = false;
+                    Monitor.Exit(usbLock);
                 }
             }
             else
