@@ -54,6 +54,7 @@ namespace SolbeRa
         /// it starts reading.
         /// </summary>
         private bool readTemperatrueFlag;
+        private readonly object flagLock = new object();
 
         public bool ReadTemperatureFlag
         {
@@ -160,17 +161,18 @@ namespace SolbeRa
         {
             // Waits for any temperature read to finish, because both use the same USB device and
             // must not overlap.
-            if (ReadTemperatureFlag) //flag
+            while (true)
             {
-                while (true)
+                //wait for Temperature reading
+                lock (flagLock)
                 {
-                    //wait for Temperature reading
                     if (!ReadTemperatureFlag)
                     {
+                        SendSpectrumFlag = true;
                         break;
                     }
-                    System.Threading.Thread.Sleep(1);
                 }
+                System.Threading.Thread.Sleep(1);
             }
             try
             {
@@ -233,8 +235,8 @@ namespace SolbeRa
                     {
                         num = BadPointIndex[0];
                         int num2 = BadPointIndex[1];
-                        // Two adjacent bad pixels are filled only when they are at either end of
-                        // the array; an adjacent pair in the middle keeps its raw values.
+                        // Two adjacent bad pixels at either end of the array copy the nearest good
+                        // pixel; an adjacent pair in the middle takes the mean of its good neighbours.
                         if ((num2 - num) == 1) //两个坏点是相邻两个点
                         {
                             if (num == 0)
@@ -242,10 +244,15 @@ namespace SolbeRa
                                 readvalue[num] = readvalue[2];
                                 readvalue[num2] = readvalue[2];
                             }
-                            if (num2 == (Counts.Length - 1))
+                            else if (num2 == (Counts.Length - 1))
                             {
-                                readvalue[num] = readvalue[(num2 - 1)];
-                                readvalue[num2] = readvalue[(num2 - 1)];
+                                readvalue[num] = readvalue[(num - 1)];
+                                readvalue[num2] = readvalue[(num - 1)];
+                            }
+                            else
+                            {
+                                readvalue[num] = (readvalue[num - 1] + readvalue[num2 + 1]) / 2;
+                                readvalue[num2] = readvalue[num];
                             }
                         }
                         else  //两个坏点不是相邻两个点		
@@ -290,19 +297,20 @@ namespace SolbeRa
                             int b = BadPointIndex[i + 1];
                             if ((k - a) == 1) //zeroout points are next to each other
                             {
+                                int right = ((b - k) == 1) ? b + 1 : k + 1;
                                 if (a == 0)
                                 {
-                                    readvalue[k] = readvalue[k + 1];
+                                    readvalue[k] = readvalue[right];
                                 }
-                                else if (k == (readvalue.Length - 1))
+                                else if (k == (readvalue.Length - 1) || right == readvalue.Length)
                                 {
                                     readvalue[k] = readvalue[a - 1];
                                 }
                                 else
                                 {
-                                    // Uses k+1 and a-1 because a is also bad, e.g. bad pixels 10
+                                    // Uses right and a-1 because a is also bad, e.g. bad pixels 10
                                     // and 11 give pixel 11 = (v[12]+v[9])/2.
-                                    readvalue[k] = (readvalue[k + 1] + readvalue[a - 1]) / 2;
+                                    readvalue[k] = (readvalue[right] + readvalue[a - 1]) / 2;
                                 }
                             }
                             else if ((b - k) == 1)  //the zeroout point is next to the right point
@@ -341,15 +349,20 @@ namespace SolbeRa
                             int q = BadPointIndex[1];
                             if ((q - p) == 1) //zeroout points are next to each other
                             {
+                                int startRight = ((BadPointIndex[2] - q) == 1) ? BadPointIndex[2] + 1 : q + 1;
                                 if(p==0)
                                 {
-                                   readvalue[p] = readvalue[2];
+                                   readvalue[p] = readvalue[startRight];
+                                }
+                                else if (startRight == readvalue.Length)
+                                {
+                                   readvalue[p] = readvalue[p - 1];
                                 }
                                 else
                                 {
-                                   // Skips p+1 because it is also bad, e.g. bad pixels 4 and 5
-                                   // give pixel 4 = (v[3]+v[6])/2.
-                                   readvalue[p] =(readvalue[p - 1] + readvalue[p+2]) / 2;
+                                   // Skips p+1 because it is also bad (and p+2 when that is bad too),
+                                   // e.g. bad pixels 4 and 5 give pixel 4 = (v[3]+v[6])/2.
+                                   readvalue[p] =(readvalue[p - 1] + readvalue[startRight]) / 2;
                                 }
 
                             }
@@ -617,11 +630,17 @@ namespace SolbeRa
         }
         public override double getTECTemperature()
         {
-            // There is no lock around this check; if a read starts right after it, both transfers
-            // can run at the same time.
-            if (!SendSpectrumFlag)//If we are not sending the spectrum data to processor, we can read temperature from spectrometer; else return the cached data.
+            bool readNow;
+            lock (flagLock)
             {
-                ReadTemperatureFlag = true;
+                readNow = !SendSpectrumFlag;
+                if (readNow)
+                {
+                    ReadTemperatureFlag = true;
+                }
+            }
+            if (readNow)//If we are not sending the spectrum data to processor, we can read temperature from spectrometer; else return the cached data.
+            {
                 try
                 {
                     Temperature = tecController.getTECTemperature(4);
