@@ -299,13 +299,13 @@ namespace SolbeRa
             }
         }
         /// <summary>
-        /// Only i from 10 to 2047 are evaluated, and they are stored at i-10. Wavelength entries
-        /// 2038..2047 keep their earlier values. For example, the value for the 1-based pixel
+        /// Only i from 10 to 2057 are evaluated, and they are stored at i-10, filling all 2048
+        /// Wavelength entries. For example, the value for the 1-based pixel
         /// number 11 goes into Wavelength[0].
         /// </summary>
         private void CalWavelength()
         {
-            for (int i = 0; i < NumberOfPixels; i++)
+            for (int i = 0; i < NumberOfPixels + 10; i++)
             {
                 if (i >= 10)
                 {
