@@ -37,6 +37,7 @@ namespace SolbeRa
         /// Set during a TEC read so that SendSpectrumSingle waits for it to finish.
         /// </summary>
         private bool readTemperatrueFlag;
+        private readonly object flagLock = new object();
         public bool ReadTemperatureFlag
         {
             get { return readTemperatrueFlag; }
@@ -161,8 +162,8 @@ namespace SolbeRa
                 }
             }
             // An edge pixel copies its neighbour, and an inner pixel takes the mean of its
-            // neighbours. Patches are applied in order, so adjacent bad pixels use already-patched
-            // values.
+            // neighbours, or its left one alone if the right one is also bad. Patches are applied in
+            // order, so adjacent bad pixels use already-patched values.
             if (this.BadPointIndex.Count > 0 && this.BadPointIndex.Count <= 7)
             {
                 foreach (int index in BadPointIndex)
@@ -178,7 +179,7 @@ namespace SolbeRa
                     }
                     else
                     {
-                        data[index] = (data[index - 1] + data[index + 1]) / 2;
+                        data[index] = this.BadPointIndex.Contains(index + 1) ? data[index - 1] : (data[index - 1] + data[index + 1]) / 2;
                     }
                 }
             }
@@ -192,16 +193,17 @@ namespace SolbeRa
         /// </summary>
         private double[] SendSpectrumSingle()
         {
-            if (this.ReadTemperatureFlag)
+            while (true)
             {
-                while (true)
+                lock (flagLock)
                 {
                     if (!this.ReadTemperatureFlag)
                     {
+                        SendSpectrumFlag = true;
                         break;
                     }
-                    System.Threading.Thread.Sleep(1);
                 }
+                System.Threading.Thread.Sleep(1);
             }
             // The finally block always clears SendSpectrumFlag.
             try{
@@ -404,9 +406,17 @@ namespace SolbeRa
         /// </summary>
         public override double getTECTemperature()
         {
-            if (!this.SendSpectrumFlag)
+            bool readNow;
+            lock (flagLock)
             {
-                this.ReadTemperatureFlag = true;
+                readNow = !this.SendSpectrumFlag;
+                if (readNow)
+                {
+                    this.ReadTemperatureFlag = true;
+                }
+            }
+            if (readNow)
+            {
                 try
                 {
                     this.Temperature = tecController.getTECTemperature(3);

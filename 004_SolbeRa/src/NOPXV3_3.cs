@@ -36,6 +36,7 @@ namespace SolbeRa
         /// Set during a TEC read. SendSpectrumSingle waits until it clears.
         /// </summary>
         private bool readTemperatrueFlag;
+        private readonly object flagLock = new object();
         public bool ReadTemperatureFlag
         {
             get { return readTemperatrueFlag; }
@@ -182,7 +183,7 @@ namespace SolbeRa
             }
             
             // Patching is applied in list order, so adjacent bad pixels see already-patched
-            // values.
+            // values; an inner pixel whose right neighbour is also bad copies its left neighbour.
             if (this.BadPointIndex.Count > 0 && this.BadPointIndex.Count <= 7)
             {
                 foreach (int index in BadPointIndex)
@@ -198,7 +199,7 @@ namespace SolbeRa
                     }
                     else
                     {
-                        this.Counts[index] = (this.Counts[index - 1] + this.Counts[index + 1]) / 2;
+                        this.Counts[index] = this.BadPointIndex.Contains(index + 1) ? this.Counts[index - 1] : (this.Counts[index - 1] + this.Counts[index + 1]) / 2;
                     }
                 }
             }
@@ -224,16 +225,17 @@ namespace SolbeRa
         private double[] SendSpectrumSingle(int pixels)
         {
 
-            if (this.ReadTemperatureFlag)
+            while (true)
             {
-                while (true)
+                lock (flagLock)
                 {
                     if (!this.ReadTemperatureFlag)
                     {
+                        SendSpectrumFlag = true;
                         break;
                     }
-                    System.Threading.Thread.Sleep(1);
                 }
+                System.Threading.Thread.Sleep(1);
             }
             // The finally block clears SendSpectrumFlag even if ReadData throws.
             try
@@ -445,9 +447,17 @@ namespace SolbeRa
         /// </summary>
         public override double getTECTemperature()
         {
-                if (!this.SendSpectrumFlag)
+                bool readNow;
+                lock (flagLock)
                 {
-                    this.ReadTemperatureFlag = true;
+                    readNow = !this.SendSpectrumFlag;
+                    if (readNow)
+                    {
+                        this.ReadTemperatureFlag = true;
+                    }
+                }
+                if (readNow)
+                {
                     try
                     {
                         this.Temperature = tecController.getTECTemperature(3);

@@ -147,8 +147,8 @@ namespace SolbeRa
             // lie within 0..1023.
             if (BadPointIndex.Count > 0 && BadPointIndex.Count <= 7)
             {
-                // Repairs run in list order. If two bad pixels are adjacent, the later one
-                // averages against the value already written for the earlier one.
+                // Repairs run in list order. If two bad pixels are adjacent, an inner earlier one
+                // copies its left neighbour and the later one averages against that written value.
                 foreach (int i in BadPointIndex)
                 {
                     // An edge pixel copies its single neighbour; an inner pixel takes the mean of
@@ -165,7 +165,7 @@ namespace SolbeRa
                     }
                     else
                     {
-                        data[i] = (data[i - 1] + data[i + 1]) / 2;
+                        data[i] = BadPointIndex.Contains(i + 1) ? data[i - 1] : (data[i - 1] + data[i + 1]) / 2;
                     }
                 }
             }
@@ -198,7 +198,14 @@ namespace SolbeRa
             }
             try
             {
-                SendSpectrumFlag = true;
+                lock (flagLock)
+                {
+                    while (ReadTemperatureFlag)
+                    {
+                        Thread.Sleep(1);
+                    }
+                    SendSpectrumFlag = true;
+                }
                 bool res;
                 int s_t;
                 // This loop has no timeout either. It runs until the device reports a frame ready.
@@ -444,7 +451,9 @@ namespace SolbeRa
             set { temperature = value; }
         }
 
-        private bool sendSpectrumFlag = false;
+        private readonly object flagLock = new object();
+
+        private volatile bool sendSpectrumFlag = false;
 
         public bool SendSpectrumFlag
         {
@@ -452,7 +461,7 @@ namespace SolbeRa
             set { sendSpectrumFlag = value; }
         }
 
-        private bool readTemperatrueFlag = false;
+        private volatile bool readTemperatrueFlag = false;
 
         public bool ReadTemperatureFlag
         {
@@ -479,9 +488,17 @@ namespace SolbeRa
         /// </summary>
         public override double getTECTemperature()
         {
-            if (!SendSpectrumFlag)
+            bool readNow;
+            lock (flagLock)
             {
-                ReadTemperatureFlag = true;
+                readNow = !SendSpectrumFlag;
+                if (readNow)
+                {
+                    ReadTemperatureFlag = true;
+                }
+            }
+            if (readNow)
+            {
                 try
                 {
                     Temperature = tecController.getTECTemperature(3);

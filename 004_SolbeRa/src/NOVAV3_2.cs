@@ -157,7 +157,8 @@ namespace SolbeRa
             // 0..1023.
             if (BadPointIndex.Count > 0 && BadPointIndex.Count <= 7)
             {
-                // Applied in list order, so adjacent bad pixels chain off values already repaired.
+                // Applied in list order, so adjacent bad pixels chain off values already repaired;
+                // an inner pixel whose right neighbour is also bad copies its left neighbour.
                 foreach (int i in BadPointIndex)
                 {
                     // An edge pixel copies its neighbour; an inner pixel averages both. For
@@ -172,7 +173,7 @@ namespace SolbeRa
                     }
                     else
                     {
-                        data[i] = (data[i - 1] + data[i + 1]) / 2;
+                        data[i] = BadPointIndex.Contains(i + 1) ? data[i - 1] : (data[i - 1] + data[i + 1]) / 2;
                     }
                 }
             }
@@ -187,19 +188,17 @@ namespace SolbeRa
         /// </summary>
         private double[] SendSpectrumSingle()
         {
-            if (ReadTemperatureFlag)
+            while (true)
             {
-                while (true)
+                lock (flagLock)
                 {
-                    if (ReadTemperatureFlag)
+                    if (!ReadTemperatureFlag)
                     {
-                        Thread.Sleep(1);
-                    }
-                    else
-                    {
+                        SendSpectrumFlag = true;
                         break;
                     }
                 }
+                Thread.Sleep(1);
             }
             try
             {
@@ -434,6 +433,8 @@ namespace SolbeRa
             set { temperature = value; }
         }
 
+        private readonly object flagLock = new object();
+
         private bool sendSpectrumFlag = false;
 
         public bool SendSpectrumFlag
@@ -468,9 +469,17 @@ namespace SolbeRa
         /// </summary>
         public override double getTECTemperature()
         {
-            if (!SendSpectrumFlag)
+            bool readNow;
+            lock (flagLock)
             {
-                ReadTemperatureFlag = true;
+                readNow = !SendSpectrumFlag;
+                if (readNow)
+                {
+                    ReadTemperatureFlag = true;
+                }
+            }
+            if (readNow)
+            {
                 try
                 {
                     Temperature = tecController.getTECTemperature(3);

@@ -40,6 +40,7 @@ namespace SolbeRa
         /// before starting a frame.
         /// </summary>
         private bool readTemperatrueFlag;
+        private readonly object flagLock = new object();
         public bool ReadTemperatureFlag
         {
             get { return readTemperatrueFlag; }
@@ -191,8 +192,9 @@ namespace SolbeRa
                 this.Counts[i] = data[i + 10];
             }
             // Each bad pixel is replaced by its neighbour at an edge, or by the mean of both
-            // neighbours otherwise. Patches are applied in list order, so an already-patched pixel
-            // can feed into the next one. Lists with more than 7 entries are ignored.
+            // neighbours otherwise (by its left one alone if the right one is also bad). Patches are
+            // applied in list order, so an already-patched pixel can feed into the next one. Lists
+            // with more than 7 entries are ignored.
             if (this.BadPointIndex.Count > 0 && this.BadPointIndex.Count <= 7)
             {
                 foreach (int index in BadPointIndex)
@@ -208,7 +210,7 @@ namespace SolbeRa
                     }
                     else
                     {
-                        this.Counts[index] = (this.Counts[index - 1] + this.Counts[index + 1]) / 2;
+                        this.Counts[index] = this.BadPointIndex.Contains(index + 1) ? this.Counts[index - 1] : (this.Counts[index - 1] + this.Counts[index + 1]) / 2;
                     }
                 }
             }
@@ -232,16 +234,17 @@ namespace SolbeRa
         /// timeout, so the loop runs until the device reports ready.
         /// </summary>
         private double[] SendSpectrumSingle(int pixels) { 
-            if (this.ReadTemperatureFlag)
+            while (true)
             {
-                while (true)
+                lock (flagLock)
                 {
                     if (!this.ReadTemperatureFlag)
                     {
+                        SendSpectrumFlag = true;
                         break;
                     }
-                    System.Threading.Thread.Sleep(1);
                 }
+                System.Threading.Thread.Sleep(1);
             }
             try
             {
@@ -451,9 +454,17 @@ namespace SolbeRa
         /// </summary>
         public override double getTECTemperature()
         {
-            if (!this.SendSpectrumFlag)
+            bool readNow;
+            lock (flagLock)
             {
-                this.ReadTemperatureFlag = true;
+                readNow = !this.SendSpectrumFlag;
+                if (readNow)
+                {
+                    this.ReadTemperatureFlag = true;
+                }
+            }
+            if (readNow)
+            {
                 try
                 {
                     this.Temperature = tecController.getTECTemperature(3);
