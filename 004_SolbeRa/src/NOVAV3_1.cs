@@ -175,7 +175,7 @@ namespace SolbeRa
                     }
                     else
                     {
-                        data[i] = (data[i - 1] + data[i + 1]) / 2;
+                        data[i] = BadPointIndex.Contains(i + 1) ? data[i - 1] : (data[i - 1] + data[i + 1]) / 2;
                     }
                 }
             }
@@ -217,7 +217,10 @@ namespace SolbeRa
             }
             try
             {
-                SendSpectrumFlag = true;
+                lock (flagLock)
+                {
+                    SendSpectrumFlag = true;
+                }
                 bool res;
                 int s_t;
                 while (true)
@@ -449,6 +452,8 @@ namespace SolbeRa
             set { temperature = value; }
         }
 
+        private readonly object flagLock = new object();
+
         private bool sendSpectrumFlag = false;
 
         public bool SendSpectrumFlag
@@ -483,22 +488,25 @@ namespace SolbeRa
         /// </summary>
         public override double getTECTemperature()
         {
-            if (!SendSpectrumFlag)
+            lock (flagLock)
             {
-                ReadTemperatureFlag = true;
-                try
+                if (!SendSpectrumFlag)
                 {
-                    Temperature = tecController.getTECTemperature(3);
+                    ReadTemperatureFlag = true;
+                    try
+                    {
+                        Temperature = tecController.getTECTemperature(3);
+                        return Temperature;
+                    }
+                    finally
+                    {
+                        ReadTemperatureFlag = false;
+                    }
+                }
+                else
+                {
                     return Temperature;
                 }
-                finally
-                {
-                    ReadTemperatureFlag = false;
-                }
-            }
-            else
-            {
-                return Temperature;
             }
         }
         #endregion
