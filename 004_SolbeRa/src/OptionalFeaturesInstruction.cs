@@ -757,7 +757,12 @@ namespace SolbeRa
 
             paketLength = 64;
             byte[] scopeInfoCommand = new byte[paketLength];//读状态
-            InEndPoint1.XferData(ref scopeInfoCommand, ref paketLength);
+            if (!InEndPoint1.XferData(ref scopeInfoCommand, ref paketLength))
+            {
+                for (int i = 0; i < valueBitState.Length; i++)
+                    returnValue[i] = valueBitState[i] == 1;
+                return returnValue;
+            }
 
 
             int tempValue1 = Convert.ToInt16(scopeInfoCommand[4]);
