@@ -426,7 +426,8 @@ namespace SolbeRa
             {
                 ThrowNIRData();
 
-                CtrlEndPoint.Read(ref temp, ref iLen);
+                if (!CtrlEndPoint.Read(ref temp, ref iLen))
+                    break;
             }
             if (temp[0] == 16)
             {
@@ -592,7 +593,8 @@ namespace SolbeRa
             {
                 ThrowNIRData();
 
-                CtrlEndPoint.Read(ref temp, ref iLen);
+                if (!CtrlEndPoint.Read(ref temp, ref iLen))
+                    break;
             }
             if (temp[0] == 16)
             {
@@ -1305,7 +1307,8 @@ namespace SolbeRa
                     while (temp[0] > 16)
                     {
                         ThrowNOVASpectrums();
-                        InEndPoint1.XferData(ref temp, ref iLen);
+                        if (!InEndPoint1.XferData(ref temp, ref iLen))
+                            break;
                     }
                     if (temp[0] == 16)
                         checkData = true;
