@@ -52,6 +52,7 @@ namespace SolbeRa.MorphoControl
             }
 
             OriginCounts[index] = originC;
+            c = originC;
             
             result = new double[n];
                         

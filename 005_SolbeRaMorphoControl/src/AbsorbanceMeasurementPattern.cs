@@ -50,6 +50,7 @@ namespace SolbeRa.MorphoControl
                 counts[i] = originCounts[i];
 
             OriginCounts[index] = counts;
+            originCounts = counts;
             result = new double[length];
             // With nonlinearity on, sample and reference are each scaled by their own coefficients
             // and the ratio is normalised by the two integration times as a whole, not point by

@@ -32,6 +32,7 @@ namespace SolbeRa.MorphoControl
             // A copy of the raw counts is stored before conversion, so the original counts stay
             // readable afterwards.
             OriginCounts[index] = onCounts;
+            tcounts = onCounts;
             result = new double[len];
             if (spectrometerInfoList[index].GetNonlinearityState() == true) {
                 double[] nonCoeff = this.GetNonlinearityCoefficients(index, tcounts, backgroudCounts);

@@ -34,6 +34,7 @@ namespace SolbeRa.MorphoControl
                 counts[i] = originCounts[i];
 
             OriginCounts[index] = counts;
+            originCounts = counts;
             result=new double[length];
             for (int i = 0; i < length; i++)
                 result[i] = originCounts[i];

@@ -35,7 +35,7 @@ namespace SolbeRa.MorphoControl
         public override double[] GetSpectrum(int index)
         {
             // These arrays are the live buffers owned by SpectrometerInfo, so the timer thread can
-            // overwrite c while this loop reads it.
+            // overwrite c; the conversion below reads a snapshot of it.
             double[] c = spectrometerInfoList[index].GetSpectrum();
             double[] l = spectrometerInfoList[index].GetLS();
             double[] lb = spectrometerInfoList[index].GetLightBK();
@@ -55,6 +55,7 @@ namespace SolbeRa.MorphoControl
             }
             
             OriginCounts[index] = originC;
+            c = originC;
             
             result = new double[n];
 

@@ -36,6 +36,7 @@ namespace SolbeRa.MorphoControl
             // The raw counts are copied before conversion, so the original counts remain
             // available.
             OriginCounts[index] = onCounts;
+            tcounts = onCounts;
             result = new double[len];
             if (spectrometerInfoList[index].GetNonlinearityState() == true) {
                 // Sample coefficients are computed against the sample background, and reference

@@ -40,6 +40,7 @@ namespace SolbeRa.MorphoControl
             // The unsubtracted copy is stored so that later calls to SetLS, SetLightBK and
             // SetSampleBK can capture backgrounds from it.
             OriginCounts[index] = temp;
+            spectrum = temp;
             result = new double[num];
             if (spectrometerInfoList[index].GetNonlinearityState())
             {
