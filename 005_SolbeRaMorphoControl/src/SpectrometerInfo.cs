@@ -75,10 +75,12 @@ namespace SolbeRa.MorphoControl
         /// </summary>
         private void InitTimer()
         {
-            // Interval of 1 ms; the handler stops the timer during each read, so reads run back to
-            // back rather than overlapping. Elapsed runs on a thread-pool thread.
+            // Interval of 1 ms; AutoReset is off, so each Elapsed fires once and the handler starts
+            // the timer again after its read: reads run back to back rather than overlapping.
+            // Elapsed runs on a thread-pool thread.
             timer1 = new System.Timers.Timer();
             timer1.Interval = 1;
+            timer1.AutoReset = false;
             timer1.Elapsed += new System.Timers.ElapsedEventHandler(timer1_Elapsed);
             
             // Windows Forms timer, ticking on the UI thread; its interval is later set to
