@@ -127,8 +127,8 @@ namespace ElviTro
             if (thisSpectrometerNumber != SpectrometerNum)
             {
                 SpectrometerNum = thisSpectrometerNumber;
-                // This throws NullReferenceException if nothing has subscribed to the event.
-                spectrometerTableAttached(sender, e); //连接光谱仪，光谱仪数发生变化时，通知服务端,文件切换 SpectrometerTableController_AttachedChanged
+                // Nothing is raised if no listener has subscribed to the event.
+                spectrometerTableAttached?.Invoke(sender, e); //连接光谱仪，光谱仪数发生变化时，通知服务端,文件切换 SpectrometerTableController_AttachedChanged
             }
         }
 
@@ -151,8 +151,8 @@ namespace ElviTro
             if (thisSpectrometerNumber != SpectrometerNum)
             {
                 SpectrometerNum = thisSpectrometerNumber;
-                // This also throws if there are no subscribers.
-                spectrometerTableRemoved(sender, e); //断开光谱仪，光谱仪数发生变化时，通知服务端,文件切换 SpectrometerTableController_AttachedChanged
+                // This is also skipped if there are no subscribers.
+                spectrometerTableRemoved?.Invoke(sender, e); //断开光谱仪，光谱仪数发生变化时，通知服务端,文件切换 SpectrometerTableController_AttachedChanged
             }
         }
 
