@@ -39,6 +39,10 @@ namespace Tests
             double[] scope = math.PeaksScope(Wavelength, Counts);
             Assert.Equal(4, scope.Length);
             Assert.True(scope[0] < 440 && scope[1] > 460 && scope[2] > 460 && scope[2] < 585 && scope[3] > 615);
+
+            // a narrow line near 1500 nm on a 0.1 nm grid, whose cubic fit can't be factored: no wavelength
+            double[] nir = Enumerable.Range(0, 201).Select(k => 1499.7 + 0.1 * (k - 100)).ToArray();
+            Assert.Equal(new[] { 0.0 }, math.SearchPeaks(nir, nir.Select(w => 100 + Gauss(w, 1499.95, 40000, 0.07)).ToArray()));
         }
 
         [Fact]

@@ -47,7 +47,12 @@ namespace MathDriver
                     a[xi] = a[xi] + x[xi][xj] * y[xj];
             }
 
-            chlk(zz, z1, 1, a);
+            if (chlk(zz, z1, 1, a) < 0)
+            {
+                // The normal equations could not be factored, so the coefficients are all 0: no fit.
+                for (xi = 0; xi <= m; xi++) a[xi] = 0.0;
+                return;
+            }
             sw = 0.0;
             for (xi = 0; xi <= n - 1; xi++) sw = sw + y[xi] / n;
             sq = 0.0;
