@@ -2445,6 +2445,12 @@ namespace DXWindowsApplication2
                     double y5 = zoomMouseY > y ? y : zoomMouseY;
                     double y6 = zoomMouseY < y ? y : zoomMouseY;
                     int indexR = GetSelectSeriesRowIndex();
+                    if (indexR == -1)
+                    {
+                        zoom.Clear();
+                        CheckZoomStateClear();
+                        break;
+                    }
                     double[] w = seriesInfoList[indexR].GetWavelength();
                     double[] c = seriesInfoList[indexR].GetCounts();
                     int startIndex = -1;
@@ -2488,7 +2494,7 @@ namespace DXWindowsApplication2
                         // release point's Y value. If it does fill it, they become a straight ramp
                         // from c[start]. Example: start=10, end=14, c[10]=100, c[13]=140 gives
                         // size 4, delta 40 and values 100, 110, 120, 130.
-                        if (start != startIndex || end != endIndex)
+                        if (start != startIndex || end != endIndex || start == -1)
                         {
                             for (int i = start; i < end; i++)
                             {
@@ -2636,22 +2642,20 @@ namespace DXWindowsApplication2
         }
 
         /// <summary>
-        /// Finds the memo whose stored position exactly equals the converted pixel point, and
-        /// returns {0, 0} when none matches. A match in a later group replaces an earlier one.
+        /// Finds the memo whose stored position, converted to pixels, lies within one pixel of the
+        /// point, and returns {0, 0} when none matches. A match in a later group replaces an
+        /// earlier one.
         /// </summary>
         public int[] GetSelectedMemo(int x, int y)
         {
             int[] result = new int[2];
 
-            double[] ps = new double[2];
-            ps[0] = chart.Axis.Bottom.CalcPosPoint(x);
-            ps[1] = chart.Axis.Left.CalcPosPoint(y);
             for (int i = 0; i < 4; i++)
             {
                 int size = memoAxisList[i].Count;
                 for (int j = 0; j < size; j++)
                 {
-                    if (memoAxisList[i][j][0] == ps[0] && memoAxisList[i][j][1] == ps[1])
+                    if (Math.Abs(chart.Axis.Bottom.CalcXPosValue(memoAxisList[i][j][0]) - x) <= 1 && Math.Abs(chart.Axis.Left.CalcYPosValue(memoAxisList[i][j][1]) - y) <= 1)
                     {
                         result[0] = i;
                         result[1] = j;
