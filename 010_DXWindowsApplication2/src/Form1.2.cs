@@ -459,7 +459,7 @@ namespace DXWindowsApplication2
                     chromaViewList[viewPageIndexList[selectedPageIndex]].CopyToClipboard(Convert.ToInt32(seriesView.GetFocusedRowCellValue("ID")), Convert.ToBoolean(copyWavelength.EditValue), Convert.ToBoolean(copyValue.EditValue));
                     break;
                 case "Sequ":
-                    timeSequenceView.CopyToClipboard(Convert.ToInt32(seriesView.GetFocusedRowCellValue("ID")), Convert.ToBoolean(copyWavelength.EditValue), Convert.ToBoolean(copyValue.EditValue));
+                    timeSequenceView.CopyToClipboard(Convert.ToInt32(sequenceView.GetFocusedRowCellValue("ID")), Convert.ToBoolean(copyWavelength.EditValue), Convert.ToBoolean(copyValue.EditValue));
                     break;
             }
         }
@@ -531,7 +531,7 @@ namespace DXWindowsApplication2
                     viewTab.TabPages[sequencePageIndex].Controls.Clear();
                     viewTab.TabPages[sequencePageIndex].Controls.Add(timeSequenceView);
                     timeSequenceView.Dock = DockStyle.Fill;
-                    timeSequenceView.SpectrumViewMeasurementPatternIndex = measurementPatternIndex;
+                    timeSequenceView.SpectrumViewMeasurementPatternIndex = measurementPatternIndexList[spectrumPageIndex];
                     // if user click this button , it will be edited finally , and remember the step, but make sure first, if user cancel, then destory this one
                     spectrumViewList[viewPageIndexList[spectrumPageIndex]].SetSequenceView(sequencePageIndex, timeSequenceView);
                     // The view is registered with the spectrum view before editing. If the user
