@@ -405,15 +405,21 @@ namespace DXWindowsApplication2
                                 SequenceSet.DataSource = timeSequenceView.SeriesTable;
                                 DataListSet.DataSource = timeSequenceView.DataListTable;
 
+                                if (countOfSpectrometers > 0)
+                                {
+                                    comSpecIntTime.EditValue = morphoControl.GetIntegrationTime(measurementPatternIndex, specView.FocusedRowHandle);
+                                    spinAve.EditValue = morphoControl.GetAverage(measurementPatternIndex, specView.FocusedRowHandle);
+                                    spinBoxer.EditValue = morphoControl.GetWindowsOfBox(measurementPatternIndex, specView.FocusedRowHandle);
+                                }
+
                                 if (!removePage)
                                     SetTimeViewState();
                                 break;
                             default:
                                 break;
                         }
-                        // Writes the editor values back for the focused spectrometer. In the
-                        // "Sequ" case the editors are not reloaded, so the values written are
-                        // those last shown for another page.
+                        // Writes the editor values back for the focused spectrometer. Each case
+                        // reloads the editors first, so the values written are the page's own.
                         if (specView.FocusedRowHandle > -1)
                             morphoControl.SetParams(measurementPatternIndex, specView.FocusedRowHandle, Convert.ToInt32(spinAve.EditValue), Convert.ToInt32(spinBoxer.EditValue), Convert.ToInt32(comSpecIntTime.EditValue));
                     }
@@ -516,7 +522,8 @@ namespace DXWindowsApplication2
                     ribbonControl.SelectedPage = startRibbonPage;
                     break;
                 case "Sequ":
-                    spectrumViewList[viewPageIndexList[spectrumPageIndex]].SetTimerEnable(false);
+                    if (spectrumPageIndex > -1)
+                        spectrumViewList[viewPageIndexList[spectrumPageIndex]].SetTimerEnable(false);
                     timeSequenceView.CheckZoomStateClear();
                     ClearSequenceSet();
 
