@@ -182,6 +182,8 @@ namespace Tests
         [Fact]
         public void SingleAcquisitionPutsTheDeviceCountsIntoTheSpectrumSeries()
         {
+            // saving switched on with no folder chosen: the reading comes in all the same
+            Field<BarEditItem>("barEditItem7").EditValue = true;
             Single();
 
             // The device's frame: a dark offset of about 800 under a lamp that peaks mid-range.

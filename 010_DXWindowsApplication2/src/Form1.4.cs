@@ -246,9 +246,9 @@ namespace DXWindowsApplication2
                         break;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message);
             }
         }
         //打开
@@ -380,6 +380,7 @@ namespace DXWindowsApplication2
                 if (pf != null)
                 {
                     pf.closeBuffer();
+                    pf = null;
                 }
 
                 switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
@@ -463,9 +464,10 @@ namespace DXWindowsApplication2
                         }
 
                         // barEditItem7's value must read True or False, or bool.Parse throws. When
-                        // it is True, readings are saved to the file named in barEditItem6.
+                        // it is True and a file name is set, readings are saved to the file named in
+                        // barEditItem6.
                         bool tmp = bool.Parse(barEditItem7.EditValue.ToString());
-                        if (tmp)
+                        if (tmp && barEditItem6.EditValue != null)
                         {
                             // A new save file is made on every start. Buffers are added in the
                             // order of spectrometersIndexList, so buffer i belongs to
@@ -586,6 +588,7 @@ namespace DXWindowsApplication2
                             if (pf != null)
                             {
                                 pf.closeBuffer();
+                                pf = null;
                             }
 
                             switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
@@ -776,7 +779,7 @@ namespace DXWindowsApplication2
                             SetContinueDetectEnable(false);
                             smart.Enabled = false;
                             morphoControl.StartContinueDetect(measurementPatternIndex);
-                            if (bool.Parse(barEditItem7.EditValue.ToString()))
+                            if (bool.Parse(barEditItem7.EditValue.ToString()) && barEditItem6.EditValue != null)
                             {
                                 pf = new PxfFile(barEditItem6.EditValue.ToString());
                                 for (int i = 0; i < spectrometersIndexList.Count; i++)
@@ -818,6 +821,11 @@ namespace DXWindowsApplication2
 
                             timer_multi.Stop();
                             morphoControl.StopContinueDetect(measurementPatternIndex);
+                            if (pf != null)
+                            {
+                                pf.closeBuffer();
+                                pf = null;
+                            }
 
                             switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
                             {

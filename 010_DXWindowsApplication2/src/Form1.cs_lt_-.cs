@@ -140,6 +140,11 @@ namespace DXWindowsApplication2
                         chromaViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         break;
                 }
+                if (pf != null)
+                {
+                    pf.closeBuffer();
+                    pf = null;
+                }
 
                 // The count is read again from multiTimes here, so the next run uses whatever the
                 // editor holds at that point.
@@ -185,7 +190,7 @@ namespace DXWindowsApplication2
 
                             // The checkbox value is turned into text and parsed, so it must read
                             // "True" or "False" or bool.Parse throws.
-                            if (bool.Parse(barEditItem7.EditValue.ToString()))
+                            if (bool.Parse(barEditItem7.EditValue.ToString()) && barEditItem6.EditValue != null)
                             {
                                 pf = new PxfFile(barEditItem6.EditValue.ToString());
                                 // Buffer index i follows the spectrometer's position in
@@ -243,6 +248,11 @@ namespace DXWindowsApplication2
                             multiple.Enabled = true;
                             timer_smart.Stop();
                             morphoControl.StopContinueDetect(measurementPatternIndex);
+                            if (pf != null)
+                            {
+                                pf.closeBuffer();
+                                pf = null;
+                            }
                             switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
                             {
                                 case "Spec":
@@ -299,6 +309,11 @@ namespace DXWindowsApplication2
                         smart.Down = false;
                         timer_smart.Stop();
                         morphoControl.StopContinueDetect(measurementPatternIndex);
+                        if (pf != null)
+                        {
+                            pf.closeBuffer();
+                            pf = null;
+                        }
                         spectrumViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         seriesRowChanged = false;
                         seriesView_FocusedRowChanged(null, null);
@@ -319,6 +334,11 @@ namespace DXWindowsApplication2
                         smart.Down = false;
                         timer_smart.Stop();
                         morphoControl.StopContinueDetect(measurementPatternIndex);
+                        if (pf != null)
+                        {
+                            pf.closeBuffer();
+                            pf = null;
+                        }
                         ramanViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         seriesRowChanged = false;
                         seriesView_FocusedRowChanged(null, null);
@@ -359,6 +379,11 @@ namespace DXWindowsApplication2
                         smart.Down = false;
                         timer_smart.Stop();
                         morphoControl.StopContinueDetect(measurementPatternIndex);
+                        if (pf != null)
+                        {
+                            pf.closeBuffer();
+                            pf = null;
+                        }
                         chromaViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         seriesRowChanged = false;
                         seriesView_FocusedRowChanged(null, null);
