@@ -199,6 +199,13 @@ namespace Tests
             SetIntegrationTime(20);
             Assert.Equal(20, form.MorphoControl.GetIntegrationTime(0, 0));
 
+            // a time set while the only spectrometer is unticked leaves the timers an interval
+            Click("checkSpectrometer_CheckedChanged");
+            SetIntegrationTime(30);
+            Click("checkSpectrometer_CheckedChanged");
+            Single();
+            Assert.Equal(30, form.MorphoControl.GetIntegrationTime(0, 0));
+
             // The trigger combo's items are the modes in their enum order.
             var trigger = Field<ComboBoxEdit>("comboTriggerMode");
             foreach (TriggerControlMode mode in new[] { TriggerControlMode.posedge, TriggerControlMode.level })
@@ -338,6 +345,31 @@ namespace Tests
                 Assert.Equal(1, chart.Series(3 + k).YValues.Count);
                 Assert.Equal(live[Convert.ToInt32(wavelengths.Rows[k]["WavelengthIndex"])], chart.Series(3 + k).YValues[0]);
             }
+        }
+
+        [Fact]
+        public void TheSequenceTabAndTheLastTabClose()
+        {
+            Single();
+            WhenShown(f => f.GetType().Name == "EditWavelength", f =>
+            {
+                All(f).OfType<Button>().First(b => b.Text == "Add").PerformClick();
+                All(f).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+            Click("addTime_ItemClick");
+            // a chroma view made from the sequence tab unlinks the sequence, which then closes
+            WhenShown(f => f.Text == "Warning", f => All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick());
+            Click("cieView_ItemClick");
+            XtraTabControl tabs = Field<XtraTabControl>("viewTab");
+            tabs.SelectedTabPageIndex = Field<int>("sequencePageIndex");
+            int count = tabs.TabPages.Count;
+            Click("viewTab_CloseButtonClick");
+            Assert.Equal(count - 1, tabs.TabPages.Count);
+
+            while (tabs.TabPages.Count > 0) Click("viewTab_CloseButtonClick");
+            Click("time_ItemClick");
+            Click("addSpectrum_ItemClick");
+            Assert.StartsWith("Spec", tabs.SelectedTabPage.Text);
         }
 
         [Fact]

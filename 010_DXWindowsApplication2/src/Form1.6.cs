@@ -336,7 +336,7 @@ namespace DXWindowsApplication2
             }
             // This also runs after the block above, because that block leaves the sequence tab
             // selected.
-            if (viewTab.SelectedTabPage.Text.Substring(0, 4) == "Sequ")//当前是时序视图
+            if (viewTab.SelectedTabPage != null && viewTab.SelectedTabPage.Text.Substring(0, 4) == "Sequ")//当前是时序视图
             {
                 timeRibbonPage.Visible = true;
                 ribbonControl.SelectedPage = timeRibbonPage;

@@ -720,9 +720,9 @@ namespace DXWindowsApplication2
                 timeSequenceView.EidtWavelength();
             }
             // Checked again after the block above, so it also catches a sequence tab that was
-            // selected before the click. It needs a selected tab, because SelectedTabPage is read
-            // here without the -1 guard.
-            if (viewTab.SelectedTabPage.Text.Substring(0, 4) == "Sequ")
+            // selected before the click. With no selected tab, SelectedTabPage is null and the
+            // check is skipped.
+            if (viewTab.SelectedTabPage != null && viewTab.SelectedTabPage.Text.Substring(0, 4) == "Sequ")
             {
                 this.timeRibbonPage.Visible = true;
                 this.ribbonControl.SelectedPage = this.timeRibbonPage;
