@@ -57,6 +57,7 @@ namespace DXWindowsApplication2
                 // can be added without asking the user.
                 if (timeSequenceView.SpectrumViewMeasurementPatternIndex == -1)
                 {
+                    StopDetect();
                     spectrumPageIndex = -1;
                     // The returned value minus one is kept as the new pattern's index. Every later
                     // morphoControl call in this handler uses that index.
@@ -655,7 +656,7 @@ namespace DXWindowsApplication2
                     string path3 = @"Software\SolbeRa\Morpho\View\Spectrometer";
                     dockPanel2.DockManager.RestoreLayoutFromRegistry(path3);
                 }
-                catch (Exception) { dockManager1.BeginInit(); }//初始化窗函数子面板
+                catch (Exception) { dockManager1.BeginInit(); dockManager1.EndInit(); }//初始化窗函数子面板
             }
         }
 
@@ -673,7 +674,7 @@ namespace DXWindowsApplication2
                     string path1 = @"Software\SolbeRa\Morpho\View\Series";
                     dockPanel1.DockManager.RestoreLayoutFromRegistry(path1);
                 }
-                catch (Exception) { dockManager1.BeginInit(); }//初始化窗函数子面板
+                catch (Exception) { dockManager1.BeginInit(); dockManager1.EndInit(); }//初始化窗函数子面板
             }
         }
 
@@ -691,7 +692,7 @@ namespace DXWindowsApplication2
                     string path2 = @"Software\SolbeRa\Morpho\View\Sequence";
                     dockPanel4.DockManager.RestoreLayoutFromRegistry(path2);
                 }
-                catch (Exception) { dockManager1.BeginInit(); }//初始化窗函数子面板
+                catch (Exception) { dockManager1.BeginInit(); dockManager1.EndInit(); }//初始化窗函数子面板
             }
         }
 
@@ -709,7 +710,7 @@ namespace DXWindowsApplication2
                     string path2 = @"Software\SolbeRa\Morpho\View\Spectrum";
                     dockPanel3.DockManager.RestoreLayoutFromRegistry(path2);
                 }
-                catch (Exception) { dockManager1.BeginInit(); }//初始化窗函数子面板
+                catch (Exception) { dockManager1.BeginInit(); dockManager1.EndInit(); }//初始化窗函数子面板
             }
         }
 
@@ -725,7 +726,7 @@ namespace DXWindowsApplication2
                 string path2 = @"Software\SolbeRa\Morpho\View\Default";
                 dockManager1.RestoreLayoutFromRegistry(path2);
             }
-            catch (Exception) { dockManager1.BeginInit(); }//初始化窗函数子面板
+            catch (Exception) { dockManager1.BeginInit(); dockManager1.EndInit(); }//初始化窗函数子面板
         }
 
         /// <summary>
@@ -746,6 +747,7 @@ namespace DXWindowsApplication2
             catch (Exception) { 
                 dockManager1.BeginInit(); 
                 seriesView_FocusedRowChanged(this, null);
+                dockManager1.EndInit();
             }//初始化窗函数子面板
             if (dockPanel4.Visibility == DockVisibility.Visible)
                 seriesToolStripMenuItem_Click(null, null);
