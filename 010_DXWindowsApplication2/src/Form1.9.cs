@@ -230,11 +230,9 @@ namespace DXWindowsApplication2
         private int spectrometerTimerDetect( string t, int inte)
         {
             int temp = inte;
-            if (inte > deteInterval) deteInterval = inte;
             if (t == "us")
             {
                 temp = inte / 1000;//单位统一 to ms
-                deteInterval /= 1000;//定时器对光谱仪亮度检测的设定
                 if (temp == 0)
                 {
                     temp = 1;//不足1ms就算1ms
@@ -247,7 +245,6 @@ namespace DXWindowsApplication2
             else if (t == "s")
             {
                 temp = inte * 1000;
-                deteInterval *= 1000;
                 if (temp > deteInterval)
                 {
                     deteInterval = temp;
@@ -272,16 +269,16 @@ namespace DXWindowsApplication2
 
         private void compareVersion()
         {
-            Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\SolbeRa\Morpho", true);
-            System.Net.HttpWebRequest Website = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(rk.GetValue("versionlist").ToString());
-
-            System.IO.Stream s = Website.GetResponse().GetResponseStream();//返回数据给s
-            System.Xml.XmlDocument doc1 = new System.Xml.XmlDocument();//将s加载到XML文档中
-            doc1.XmlResolver = null;
             string checkVersion = "";
             string updateURL = ""; 
             try
             {
+                Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"SOFTWARE\SolbeRa\Morpho", true);
+                System.Net.HttpWebRequest Website = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(rk.GetValue("versionlist").ToString());
+
+                System.IO.Stream s = Website.GetResponse().GetResponseStream();//返回数据给s
+                System.Xml.XmlDocument doc1 = new System.Xml.XmlDocument();//将s加载到XML文档中
+                doc1.XmlResolver = null;
                 doc1.Load(s);
                 System.Xml.XmlNode node1 =doc1.SelectSingleNode("softwares");
                 System.Xml.XmlNodeList nodes1 = node1.ChildNodes;
@@ -293,15 +290,15 @@ namespace DXWindowsApplication2
                         updateURL = nodess.ChildNodes.Item(3).InnerText;
                     }
                 }
+                string version = rk.GetValue("version").ToString();
+                if (version != checkVersion)
+                {
+                    System.Diagnostics.Process.Start(Application.StartupPath + "\\AutoUpdater.exe", "\"" + updateURL.Replace("\"", "") + "\" Morpho");
+                }
             }
             catch
             { 
             
-            }
-            string version = rk.GetValue("version").ToString();
-            if (version != checkVersion)
-            {
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\AutoUpdater.exe", "\"" + updateURL.Replace("\"", "") + "\" Morpho");
             }
         }
 
@@ -391,7 +388,7 @@ namespace DXWindowsApplication2
                     for (int i = 0; i < linesplit.Length; i++)
                     {
                         
-                        if ( System.Text.RegularExpressions.Regex.IsMatch(linesplit[i], @"\d*[.]*\d*[ ]\d*[.]*\d*[ ]\d*[.]*d*"))
+                        if ( System.Text.RegularExpressions.Regex.IsMatch(linesplit[i], @"-?\d+[.]*\d*[ ]-?\d+[.]*\d*[ ]-?\d+[.]*\d*"))
                         {
                             string[] split = linesplit[i].Split(' ');
                             linessplit.Add(split);//将每行以空格为标记
