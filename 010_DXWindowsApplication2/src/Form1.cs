@@ -585,8 +585,9 @@ namespace DXWindowsApplication2 {
                         // The timer period is the largest value of integration time × averages
                         // over all active spectrometers, passed through spectrometerTimerDetect
                         // with the current unit. For example, 100 × 10 gives 1000 before that
-                        // call. With no active spectrometer, deteInterval stays 0.
-                        deteInterval = 0;
+                        // call. With no active spectrometer, deteInterval stays 1, the smallest interval a timer
+                        // accepts.
+                        deteInterval = 1;
                         for (int i = 0; i < spectrometersIndexList.Count; i++) {
                            int tempInterval = morphoControl.GetIntegrationTime(measurementPatternIndex, spectrometersIndexList[i]) * morphoControl.GetAverage(measurementPatternIndex, spectrometersIndexList[i]);
                             tempInterval = spectrometerTimerDetect(unitIntTime.Text, tempInterval);
@@ -705,7 +706,7 @@ namespace DXWindowsApplication2 {
                 int[] ss = specView.GetSelectedRows();
                 for (int i = 0; i < n; i++) morphoControl.SetAverage(measurementPatternIndex, ss[i], myAve);
 
-                deteInterval = 0;
+                deteInterval = 1;
                 for (int i = 0; i < spectrometersIndexList.Count; i++) {
                     int tempInterval = morphoControl.GetIntegrationTime(measurementPatternIndex, spectrometersIndexList[i]) * morphoControl.GetAverage(measurementPatternIndex, spectrometersIndexList[i]);
                     tempInterval = spectrometerTimerDetect(unitIntTime.Text, tempInterval);
