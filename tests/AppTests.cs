@@ -348,6 +348,31 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSequenceTimeSettingsKeepTheirUnits()
+        {
+            Single();
+            WhenShown(f => f.GetType().Name == "EditWavelength", f =>
+            {
+                All(f).OfType<Button>().First(b => b.Text == "Add").PerformClick();
+                All(f).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+            Click("addTime_ItemClick");
+            AxTChart chart = ViewField<AxTChart>(View, "chart");
+
+            // a fixed time axis of 0 to 1 min spans 60000 ms
+            Raise("checkFixed_CheckedChanged", null, EventArgs.Empty);
+            Field<BarEditItem>("fixedUnit").EditValue = "min";
+            Field<BarEditItem>("barEditItem26").EditValue = "1";
+            Assert.Equal(60000, chart.Axis.Bottom.Maximum);
+
+            // a duration of 10 s is longer than an interval of 1000 ms, so it stays
+            BarEditItem duration = Field<BarEditItem>("sequenceTime");
+            duration.EditValue = "10";
+            Field<BarEditItem>("interval").EditValue = "1000";
+            Assert.Equal(10, Convert.ToInt32(duration.EditValue));
+        }
+
+        [Fact]
         public void TheSequenceTabAndTheLastTabClose()
         {
             Single();

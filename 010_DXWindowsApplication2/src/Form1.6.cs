@@ -155,7 +155,7 @@ namespace DXWindowsApplication2
                 measurementPatternIndexList.Add(measurementPatternIndex);
                 modeGallery.Gallery.Groups[0].Items[0].Checked = true;//click scan
                 AddSpectrumView(measurementPatternIndex);//创建新的Spectrum View
-                spectrumPageIndex = -1;
+                if (timeSequenceView == null || timeSequenceView.SpectrumViewMeasurementPatternIndex == -1) spectrumPageIndex = -1;
             }
                 
             // This is read after the new pattern exists. refresh_ItemClick later indexes it by

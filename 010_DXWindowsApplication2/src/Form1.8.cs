@@ -170,7 +170,7 @@ namespace DXWindowsApplication2
                 //更新界面控件
                 modeGallery.Gallery.Groups[0].Items[0].Checked = true;
                 AddRamanView(measurementPatternIndex);
-                spectrumPageIndex = -1;
+                if (timeSequenceView == null || timeSequenceView.SpectrumViewMeasurementPatternIndex == -1) spectrumPageIndex = -1;
             }
             // Every branch above ends with measurementPatternIndex set to the new pattern and
             // selectedPageIndex set to the new Raman tab by AddRamanView.

@@ -145,7 +145,7 @@ namespace DXWindowsApplication2
                 this.measurementPatternIndexList.Add(measurementPatternIndex);
                 modeGallery.Gallery.Groups[0].Items[0].Checked = true;
                 this.AddChromaView(measurementPatternIndex);
-                spectrumPageIndex = -1;
+                if (timeSequenceView == null || timeSequenceView.SpectrumViewMeasurementPatternIndex == -1) spectrumPageIndex = -1;
             }
 
             
@@ -398,7 +398,7 @@ namespace DXWindowsApplication2
                     start *= 1000;
                     break;
                 case "min":
-                    start *= (Math.Pow(10, 6));
+                    start *= 60000;
                     break;
             }
             timeSequenceView.SetFixedStart(start);
@@ -415,7 +415,7 @@ namespace DXWindowsApplication2
                     end *= 1000;
                     break;
                 case "min":
-                    end *= (Math.Pow(10, 6));
+                    end *= 60000;
                     break;
             }
             timeSequenceView.SetFixedEnd(end);
@@ -433,8 +433,8 @@ namespace DXWindowsApplication2
                     End *= 1000;
                     break;
                 case 2:
-                    Start *= Math.Pow(10, 6);
-                    End *= Math.Pow(10, 6);
+                    Start *= 60000;
+                    End *= 60000;
                     break;
             }
             timeSequenceView.SetFixedStart(Start);
@@ -591,7 +591,7 @@ namespace DXWindowsApplication2
                         sequenceTime.EditValue = sequenceDeteInterval * 1000;
                         sequenceDetectTime = sequenceDeteInterval;
                     }
-                    sequenceDetectTime = sequenceDetectTime / 1000 / 1000 ;
+                    sequenceDetectTime = sequenceDetectTime / 1000;
                     break;
                 case "ms":
                     sequenceDetectTime = Convert.ToInt32(sequenceTime.EditValue);
@@ -612,13 +612,13 @@ namespace DXWindowsApplication2
                     sequenceDetectTime /= 1000;
                     break;
                 case "min":
-                    sequenceDetectTime = (int)(Convert.ToDouble(sequenceTime.EditValue) * Math.Pow(10, 6));
+                    sequenceDetectTime = (int)(Convert.ToDouble(sequenceTime.EditValue) * 60000);
                     if (sequenceDetectTime < sequenceDeteInterval)
                     {
-                        sequenceTime.EditValue = sequenceDeteInterval / (int)Math.Pow(10, 6);
+                        sequenceTime.EditValue = sequenceDeteInterval / 60000;
                         sequenceDetectTime = sequenceDeteInterval;
                     }
-                    sequenceDetectTime = sequenceDetectTime / 1000 / 1000 * 60;
+                    sequenceDetectTime /= 1000;
                     break; 
             }
             timeSequenceView.SetSequenceDetectTime(sequenceDetectTime);
@@ -654,7 +654,7 @@ namespace DXWindowsApplication2
                     }
                     break;
                 case "min":
-                    sequenceDetectTime = (int)(Convert.ToDouble(sequenceTime.EditValue) * Math.Pow(10, 6));
+                    sequenceDetectTime = (int)(Convert.ToDouble(sequenceTime.EditValue) * 60000);
                     if (sequenceDetectTime < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
@@ -681,7 +681,7 @@ namespace DXWindowsApplication2
                         interval.EditValue = deteInterval * 1000;
                         sequenceDeteInterval = deteInterval;
                     }
-                    if (sequenceDetectTime < sequenceDeteInterval)
+                    if (sequenceDetectTime * 1000 < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
                     }
@@ -693,7 +693,7 @@ namespace DXWindowsApplication2
                         interval.EditValue = deteInterval;
                         sequenceDeteInterval = deteInterval;
                     }
-                    if (sequenceDetectTime < sequenceDeteInterval)
+                    if (sequenceDetectTime * 1000 < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
                     }
@@ -705,19 +705,19 @@ namespace DXWindowsApplication2
                         interval.EditValue = deteInterval / 1000;
                         sequenceDeteInterval = deteInterval;
                     }
-                    if (sequenceDetectTime < sequenceDeteInterval)
+                    if (sequenceDetectTime * 1000 < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
                     }
                     break;
                 case "min":
-                    sequenceDeteInterval = (int)(Convert.ToDouble(interval.EditValue) * Math.Pow(10, 6));
+                    sequenceDeteInterval = (int)(Convert.ToDouble(interval.EditValue) * 60000);
                     if (sequenceDeteInterval < deteInterval)
                     {
-                        interval.EditValue = deteInterval / (int)Math.Pow(10, 6);
+                        interval.EditValue = deteInterval / 60000;
                         sequenceDeteInterval = deteInterval;
                     }
-                    if (sequenceDetectTime < sequenceDeteInterval)
+                    if (sequenceDetectTime * 1000 < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
                     }
@@ -744,7 +744,7 @@ namespace DXWindowsApplication2
                     {
                         intervalUnit.EditValue = "ms";
                     }
-                    if (sequenceDetectTime < sequenceDeteInterval)
+                    if (sequenceDetectTime * 1000 < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
                     }
@@ -755,7 +755,7 @@ namespace DXWindowsApplication2
                     {
                         intervalUnit.EditValue = "s";
                     }
-                    if (sequenceDetectTime < sequenceDeteInterval)
+                    if (sequenceDetectTime * 1000 < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
                     }
@@ -766,18 +766,18 @@ namespace DXWindowsApplication2
                     {
                         intervalUnit.EditValue = "min";
                     }
-                    if (sequenceDetectTime < sequenceDeteInterval)
+                    if (sequenceDetectTime * 1000 < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
                     }
                     break;
                 case "min":
-                    sequenceDeteInterval = (int)(Convert.ToDouble(interval.EditValue) * Math.Pow(10, 6));
+                    sequenceDeteInterval = (int)(Convert.ToDouble(interval.EditValue) * 60000);
                     if (sequenceDeteInterval < deteInterval)
                     {
                         interval.EditValue = Convert.ToDouble(interval.EditValue) * 2;
                     }
-                    if (sequenceDetectTime < sequenceDeteInterval)
+                    if (sequenceDetectTime * 1000 < sequenceDeteInterval)
                     {
                         sequenceTime.EditValue = Convert.ToInt32(sequenceTime.EditValue) * 2;
                     } 
