@@ -80,9 +80,14 @@ namespace DXWindowsApplication2
                 proInfo.WorkingDirectory = Environment.CurrentDirectory;
                 proInfo.FileName = Application.ExecutablePath;
                 proInfo.Verb = "runas";
+                if (args.Length > 1)
+                {
+                    proInfo.Arguments = "\"" + args[1] + "\"";
+                }
                 System.Diagnostics.Process.Start(proInfo);
                 Application.Exit();
             }
+            GC.KeepAlive(m);
         }
         
         #region 异常输出
@@ -130,6 +135,7 @@ namespace DXWindowsApplication2
             {
                 if (!File.Exists(filePath))
                 {
+                    Directory.CreateDirectory(Application.StartupPath + "//Errors");
 
                     // XmlDocument.Save writes the file in the encoding named in this declaration,
                     // here gb2312.
