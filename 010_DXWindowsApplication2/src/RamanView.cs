@@ -1512,7 +1512,7 @@ namespace DXWindowsApplication2
                                     // in MorphoControl first.
                                     if (lightBKIndexList[spectrometerIndex] == i)
                                     {
-                                        mainForm.MorphoControl.ClearSampleBK(measurementPatternIndex, spectrometerIndex);
+                                        mainForm.MorphoControl.ClearLightBK(measurementPatternIndex, spectrometerIndex);
                                         lightBKIndexList[spectrometerIndex] = -1;
                                     }
                                     seriesInfoList[i].SetSeriesState("None");
@@ -1940,7 +1940,7 @@ namespace DXWindowsApplication2
                         // smartDetect turns off once a checked count reaches threshold.
                         if (smartDetect)
                         {
-                            if (counts[i] >= threshold)
+                            if (count_array[i] >= threshold)
                                 smartDetect = false;
                         }
                         if (flag)
@@ -1961,7 +1961,7 @@ namespace DXWindowsApplication2
                         chart.Series(sList[j]).YValues[i] = count_array[i];
                         if (smartDetect)
                         {
-                            if (counts[i] >= threshold)
+                            if (count_array[i] >= threshold)
                                 smartDetect = false;
                         }
                     }
@@ -2089,6 +2089,12 @@ namespace DXWindowsApplication2
                     double CutOffMinY = zoomMouseY > charty ? charty : zoomMouseY;
                     double CutOffMaxY = zoomMouseY < charty ? charty : zoomMouseY;
                     int index = GetSelectSeriesRowIndex();
+                    if (index == -1)
+                    {
+                        zoom.Clear();
+                        CheckZoomStateClear();
+                        break;
+                    }
                     double[] tempWave = seriesInfoList[index].GetWavelength();
                     double[] tempCounts = seriesInfoList[index].GetCounts();
                     int from = -1;
@@ -2123,7 +2129,7 @@ namespace DXWindowsApplication2
                                 end = i+1;
                             }
                         }
-                        if (begin != from || end != to)
+                        if (begin != from || end != to || begin == -1)
                         {
                             for (int i = begin; i < end; i++)
                             {
@@ -2239,6 +2245,8 @@ namespace DXWindowsApplication2
                         break;
                     case SeriesState.seiriesSelected:
                         int selected = GetSelectSeriesRowIndex();
+                        if (selected == -1)
+                            break;
                         s += "(" + zoomMouseX.ToString("0.00") + ", " + GetLinePoint(seriesInfoList[selected].GetWavelength(), seriesInfoList[selected].GetCounts()).ToString("0.00") + ")@{" + seriesInfoList[selected].GetSeriesName() + "}";
                         break;
                     case SeriesState.spectrometerSelected:
@@ -2271,16 +2279,16 @@ namespace DXWindowsApplication2
                             int n = ramanWaveList[0].Length;
                             double[] count = new double[n];
                             for (int i = 0; i < n; i++)
-                                count[i] = chart.Series(seriesList[0])[i];
-                            s += "(" + zoomMouseX.ToString("0.00") + ", " + GetLinePoint(ramanWaveList[0], count).ToString("0.00") + ")@{" + seriesInfoList[spectrometersList[0]].GetSeriesName() + "}";
+                                count[i] = chart.Series(sList[0])[i];
+                            s += "(" + zoomMouseX.ToString("0.00") + ", " + GetLinePoint(ramanWaveList[0], count).ToString("0.00") + ")@{" + seriesInfoList[GetSelectSeriesRowIndex(sList[0].ToString())].GetSeriesName() + "}";
                             for (int j = 1; j < countOfWorkedSpectrometers; j++)
                             {
                                 n = ramanWaveList[j].Length;
                                 count = new double[n];
                                 for (int i = 0; i < n; i++)
-                                    count[i] = chart.Series(seriesList[j])[i];
+                                    count[i] = chart.Series(sList[j])[i];
                                 d = GetLinePoint(ramanWaveList[j], count);
-                                s += "; (" + zoomMouseX.ToString("0.00") + ", " + d.ToString("0.00") + ")@{" + seriesInfoList[spectrometersList[j]].GetSeriesName() + "}";
+                                s += "; (" + zoomMouseX.ToString("0.00") + ", " + d.ToString("0.00") + ")@{" + seriesInfoList[GetSelectSeriesRowIndex(sList[j].ToString())].GetSeriesName() + "}";
                             }
                         }
                         break;
@@ -2363,20 +2371,17 @@ namespace DXWindowsApplication2
             AddLocation(x, y);
         }
         /// <summary>
-        /// Finds a note by converting its pixel position back to chart units and comparing exactly.
-        /// Without a match it returns {0, 0}, which is the first text note.
+        /// Finds a note whose stored position, converted to pixels, lies within one pixel of the
+        /// point. Without a match it returns {0, 0}, which is the first text note.
         /// </summary>
         public int[] GetSelectedMemo(int x, int y)
         {
             int[] selectMemo = new int[2];
-            double[] pos = new double[2];
-            pos[0] = chart.Axis.Bottom.CalcPosPoint(x);
-            pos[1] = chart.Axis.Left.CalcPosPoint(y);
             for (int i = 0; i < 4; i++)
             {
                 int count = memoAxisList[i].Count;
                 for (int j = 0; j < count; j++)
-                    if (memoAxisList[i][j][0] == pos[0] && memoAxisList[i][j][1] == pos[1])
+                    if (Math.Abs(chart.Axis.Bottom.CalcXPosValue(memoAxisList[i][j][0]) - x) <= 1 && Math.Abs(chart.Axis.Left.CalcYPosValue(memoAxisList[i][j][1]) - y) <= 1)
                     {
                         selectMemo[0] = i;
                         selectMemo[1] = j;
