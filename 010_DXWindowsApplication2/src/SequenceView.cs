@@ -989,7 +989,9 @@ namespace DXWindowsApplication2 {
                     seriesInfoList[GetSelectSeriesRowIndex(seriesRangeList[i][j].ToString())].SetXYValues(x, y);
                 }
             }
-            RefreshDataList(GetSelectSeriesRowIndex());
+            int selectedRow = GetSelectSeriesRowIndex();
+            if (selectedRow > -1)
+                RefreshDataList(selectedRow);
         }
         private void RefreshDataList(int index)
         {
@@ -1460,10 +1462,10 @@ namespace DXWindowsApplication2 {
             {
                 double[] value = spectrumForm.GetCounts(i);
                 ChartRefresh(i, value);
-                // One timestamp is appended per spectrometer per tick, each ended by ';'. Two
-                // spectrometers add two entries per tick.
-                timerBuffer.Append(DateTime.Now.ToString("yyyy-MM-dd HH/mm/ss.fff") + ";");
             }
+            // One timestamp is appended per tick, ended by ';', whatever the number of
+            // spectrometers.
+            timerBuffer.Append(DateTime.Now.ToString("yyyy-MM-dd HH/mm/ss.fff") + ";");
             switch (sequenceDetect)
             {
                 case SequenceDetect.number:
@@ -1717,7 +1719,8 @@ namespace DXWindowsApplication2 {
                         break;
                     case SeriesState.seiriesSelected:
                         row = GetSelectSeriesRowIndex();
-                        s = s + "(" + zoomMouseX.ToString("0.00") + ", " + GetLinePoint(seriesInfoList[row].GetWavelength(), seriesInfoList[row].GetCounts()).ToString("0.00") + ")@{" + seriesInfoList[row].GetSeriesName() + "}";
+                        if (row > -1)
+                            s = s + "(" + zoomMouseX.ToString("0.00") + ", " + GetLinePoint(seriesInfoList[row].GetWavelength(), seriesInfoList[row].GetCounts()).ToString("0.00") + ")@{" + seriesInfoList[row].GetSeriesName() + "}";
                         break;
                     case SeriesState.spectrometerSelected:
                         String ts = "";
@@ -1844,18 +1847,14 @@ namespace DXWindowsApplication2 {
         public int[] GetSelectedMemo(int x, int y)
         {
             int[] index = new int[2];
-            double[] temp = new double[2];
-            temp[0] = this.chart.Axis.Bottom.CalcPosPoint(x);
-            temp[1] = this.chart.Axis.Left.CalcPosPoint(y);
             for (int i = 0; i < 4; i++)
             {
                 int count = this.memoAxisList[i].Count;
                 for (int j = 0; j < count; j++)
                 {
-                    // Positions are compared as exact doubles converted from the control's own
-                    // location. When nothing matches, {0, 0} is returned, which is the first text
-                    // note.
-                    if ((this.memoAxisList[i][j][0] == temp[0]) && (this.memoAxisList[i][j][1] == temp[1]))
+                    // A position within one pixel of the control's own location matches. When
+                    // nothing matches, {0, 0} is returned, which is the first text note.
+                    if (Math.Abs(this.chart.Axis.Bottom.CalcXPosValue(this.memoAxisList[i][j][0]) - x) <= 1 && Math.Abs(this.chart.Axis.Left.CalcYPosValue(this.memoAxisList[i][j][1]) - y) <= 1)
                     {
                         index[0] = i;
                         index[1] = j;
