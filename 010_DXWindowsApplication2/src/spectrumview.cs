@@ -2324,7 +2324,7 @@ namespace DXWindowsApplication2
                             // so the last point stops one step short of the old end value.
                             // Example: tempStart 10, tempEnd 14, c[10] 100 and c[13] 200 give 100,
                             // 125, 150, 175.
-                            if (tempStart == start && tempEnd == end)
+                            if (tempStart != -1 && tempStart == start && tempEnd == end)
                             {
                                 int l = tempEnd - tempStart;
                                 double change = c[tempEnd - 1] - c[tempStart];
@@ -2453,6 +2453,8 @@ namespace DXWindowsApplication2
                         break;
                     case SeriesState.seiriesSelected:
                         int index = GetSelectSeriesRowIndex();
+                        if (index == -1)
+                            break;
                         s = s + "(" + zoomMouseX.ToString("0.00") + ", " + GetLinePoint(seriesInfoList[index].GetWavelength(), seriesInfoList[index].GetCounts()).ToString("0.00") + ")@{" + seriesInfoList[index].GetSeriesName() + "}";
                         break;
                     case SeriesState.spectrometerSelected:
@@ -2486,7 +2488,7 @@ namespace DXWindowsApplication2
                             int length = wavelenList[0].Length;
                             double[] c = new Double[length];
                             for (int i = 0; i < length; i++)
-                                c[i] = chart.Series(seriesList[0])[i];
+                                c[i] = chart.Series(sList[0])[i];
 
                             s = s + "(" + zoomMouseX.ToString("0.00") + ", " + GetLinePoint(wavelenList[0], c).ToString("0.00") + ")@{" + seriesInfoList[spectrometersList[0]].GetSeriesName() + "}";
                             for (int i = 1; i < countOfWorkedSpectrometers; i++)
@@ -2494,7 +2496,7 @@ namespace DXWindowsApplication2
                                 length = wavelenList[i].Length;
                                 c = new Double[length];
                                 for (int j = 0; j < length; j++)
-                                    c[j] = chart.Series(seriesList[i])[j];
+                                    c[j] = chart.Series(sList[i])[j];
                                 y = GetLinePoint(wavelenList[i], c);
                                 s = s + "; (" + zoomMouseX.ToString("0.00") + ", " + y.ToString("0.00") + ")@{" + seriesInfoList[spectrometersList[i]].GetSeriesName() + "}";
                             }
@@ -2633,25 +2635,20 @@ namespace DXWindowsApplication2
             AddLocation(x,y);
         }
 
-        public int[] GetSelectedMemo(int x, int y)
+        private int[] GetSelectedMemoByName(string name)
         {
             int[] selecIndex = new Int32[2];
-            double[] point = new Double[2];
-            point[0] = chart.Axis.Bottom.CalcPosPoint(x);
-            point[1] = chart.Axis.Left.CalcPosPoint(y);
-            // Looks for an entry whose stored axis position exactly equals the one computed from
-            // the control's pixel location. With no match the result stays {0, 0}. If several
-            // lists match, the last one searched wins.
+            double id = double.Parse(name);
             for (int i = 0; i < 4; i++)
             {
                 int length = memoAxisList[i].Count;
                 for (int j = 0; j < length; j++)
                 {
-                    if (memoAxisList[i][j][0] == point[0] && memoAxisList[i][j][1] == point[1])
+                    if (memoAxisList[i][j][2] == id)
                     {
                         selecIndex[0] = i;
                         selecIndex[1] = j;
-                        break;
+                        return selecIndex;
                     }
                 }
             }
@@ -2660,9 +2657,7 @@ namespace DXWindowsApplication2
 
         void tb_MouseHover(object sender, EventArgs e)
         {
-            int x = (sender as TextBox).Location.X;
-            int y = (sender as TextBox).Location.Y;
-            selectMemoIndex = GetSelectedMemo(x, y);
+            selectMemoIndex = GetSelectedMemoByName((sender as TextBox).Name);
         }
 
         void label_MouseClick(object sender, MouseEventArgs e)
@@ -2672,7 +2667,7 @@ namespace DXWindowsApplication2
                 int x = (sender as Label).Location.X;
                 int y = (sender as Label).Location.Y;
                 mainForm.deleteMemo.Show(chart, new Point(x + e.X, y + e.Y));
-                selectMemoIndex = GetSelectedMemo(x, y);
+                selectMemoIndex = GetSelectedMemoByName((sender as Label).Name);
             }          
         }
 
