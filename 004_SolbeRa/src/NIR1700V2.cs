@@ -324,11 +324,12 @@ namespace SolbeRa
                             }
                             else if (indexk - indexi == 1)
                             {
+                                int right = (i + 2 < BadPointIndex.Count && BadPointIndex[i + 2] - indexk == 1) ? BadPointIndex[i + 2] + 1 : indexk + 1;
                                 if (indexi == 0)
                                 {
                                     spectrumCounts[indexi] = spectrumCounts[2];
                                 }
-                                else if (indexk == (spectrumCounts.Length - 1))
+                                else if (indexk == (spectrumCounts.Length - 1) || right == spectrumCounts.Length)
                                 {
                                     spectrumCounts[indexi] = spectrumCounts[indexi - 1];
                                 }
@@ -336,7 +337,7 @@ namespace SolbeRa
                                 {
                                     // The next pixel is also bad, so the average uses indexk + 1
                                     // on the far side.
-                                    spectrumCounts[indexi] = (spectrumCounts[indexi - 1] + spectrumCounts[indexk + 1]) / 2;
+                                    spectrumCounts[indexi] = (spectrumCounts[indexi - 1] + spectrumCounts[right]) / 2;
                                 }
                             }
                             else

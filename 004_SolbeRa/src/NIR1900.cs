@@ -301,11 +301,12 @@ namespace SolbeRa
                             }
                             else if (indexk - indexi == 1)
                             {
+                                int right = (i + 2 < BadPointIndex.Count && BadPointIndex[i + 2] - indexk == 1) ? BadPointIndex[i + 2] + 1 : indexk + 1;
                                 if (indexi == 0)
                                 {
                                     spectrumCounts[indexi] = spectrumCounts[2];
                                 }
-                                else if (indexk == (spectrumCounts.Length - 1))
+                                else if (indexk == (spectrumCounts.Length - 1) || right == spectrumCounts.Length)
                                 {
                                     spectrumCounts[indexi] = spectrumCounts[indexi - 1];
                                 }
@@ -313,7 +314,7 @@ namespace SolbeRa
                                 {
                                     // The right neighbour is bad, so the average reaches one pixel
                                     // further right.
-                                    spectrumCounts[indexi] = (spectrumCounts[indexi - 1] + spectrumCounts[indexk + 1]) / 2;
+                                    spectrumCounts[indexi] = (spectrumCounts[indexi - 1] + spectrumCounts[right]) / 2;
                                 }
                             }
                             else

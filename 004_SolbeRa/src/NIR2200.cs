@@ -331,17 +331,18 @@ namespace SolbeRa
                                 }
                                 else if (BadPointNext - BadPointTemp == 1)
                                 {
+                                    int right = (i + 2 < BadPointIndex.Count && BadPointIndex[i + 2] - BadPointNext == 1) ? BadPointIndex[i + 2] + 1 : BadPointNext + 1;
                                     if (BadPointTemp == 0)
                                     {
                                         dataTemp[BadPointTemp] = dataTemp[2];
                                     }
-                                    else if (BadPointNext == dataTemp.Length - 1)
+                                    else if (BadPointNext == dataTemp.Length - 1 || right == dataTemp.Length)
                                     {
                                         dataTemp[BadPointTemp] = dataTemp[BadPointTemp - 1];
                                     }
                                     else
                                     {
-                                        dataTemp[BadPointTemp] = (double)(dataTemp[BadPointTemp - 1] + dataTemp[BadPointNext + 1]) / 2;
+                                        dataTemp[BadPointTemp] = (double)(dataTemp[BadPointTemp - 1] + dataTemp[right]) / 2;
                                     }
                                 }
                                 else

@@ -315,17 +315,18 @@ namespace SolbeRa
                             }
                             else if ((b - k) == 1)  //the zeroout point is next to the right point
                             {
+                                int right = (i + 2 < BadPointIndex.Count && BadPointIndex[i + 2] - b == 1) ? BadPointIndex[i + 2] + 1 : b + 1;
                                 if (k == 0)
                                 {
                                     readvalue[k] = readvalue[2];
                                 }
-                                else if (b == (readvalue.Length - 1))
+                                else if (b == (readvalue.Length - 1) || right == readvalue.Length)
                                 {
                                     readvalue[k] = readvalue[k - 1];
                                 }
                                 else
                                 {
-                                    readvalue[k] = (readvalue[k - 1] + readvalue[b + 1]) / 2;
+                                    readvalue[k] = (readvalue[k - 1] + readvalue[right]) / 2;
                                 }
                             }
                             else //zeroout points are n't next to each other
