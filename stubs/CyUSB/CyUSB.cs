@@ -1,5 +1,5 @@
 // Stand-in for the Cypress CyUSB library, which can't be had here; not the vendor's code. It holds only
-// the members that 004_SolbeRa calls, and behind them simulated spectrometers (SimulatedSpectrometer.cs).
+// the members that SolbeRa calls, and behind them simulated spectrometers (SimulatedSpectrometer.cs).
 // Which devices are plugged in is a setting: the file named by the environment variable CYUSB_DEVICES,
 // one device a line, "MODEL SERIAL" (MODEL is FX or NOVA). Without the variable, or while the file is
 // missing, one FX is plugged in. The file is read again every 250 ms: a line added raises DeviceAttached,

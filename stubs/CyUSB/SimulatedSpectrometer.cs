@@ -1,4 +1,4 @@
-// Part of the CyUSB stand-in: simulated spectrometers that answer the byte protocol of 004_SolbeRa
+// Part of the CyUSB stand-in: simulated spectrometers that answer the byte protocol of SolbeRa
 // (SpectrometerInstruction, OptionalFeaturesInstruction). Not real hardware, not the vendor's code.
 // FX: 2048 pixels, integration time in 1/2400 ms, ready poll 0xED. NOVA (NOVA.V3.0): 1024 pixels,
 // 1/250 ms, ready poll 0xDD, with a TEC cooler and fan. A device keeps its state (calibration slots,
@@ -12,7 +12,7 @@ namespace CyUSB
 {
     internal class SimulatedSpectrometer
     {
-        // Product ids as in 004's NAME_PIDS.FX and NAME_PIDS.NOVAV3.
+        // Product ids as in SolbeRa's NAME_PIDS.FX and NAME_PIDS.NOVAV3.
         private const ushort PID_FX = 0x1002;
         private const ushort PID_NOVAV3 = 0x1009;
         private const double AMBIENT = 25.0;
