@@ -238,6 +238,24 @@ namespace Tests
         }
 
         [Fact]
+        public void CutOffPastTheLastWavelengthLeavesTheCurve()
+        {
+            Single();
+            AxTChart chart = ViewField<AxTChart>(View, "chart");
+            double[] before = Values(chart, 3);
+            Field<BarButtonItem>("cutOff").Down = true;
+            Click("cutOff_ItemClick");
+
+            int x0 = chart.Axis.Bottom.CalcXPosValue(1098), x1 = chart.Axis.Bottom.CalcXPosValue(1104);
+            int y0 = chart.Axis.Left.CalcYPosValue(chart.Axis.Left.Maximum), y1 = chart.Axis.Left.CalcYPosValue(chart.Axis.Left.Minimum);
+            Mouse(chart, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x0, y0, 0));
+            Mouse(chart, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x1, y1, 0));
+            Mouse(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+
+            Assert.Equal(before, Values(chart, 3));
+        }
+
+        [Fact]
         public void AddMakesANewSeriesFromTheLiveCurve()
         {
             Single();
