@@ -477,6 +477,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ARamanCurveTakenAsBackgroundAndBackToNoneClearsTheBackground()
+        {
+            Click("roman_ItemClick");
+            Click("addRaman_ItemClick");
+            Single();
+            Raise("AddS_Click", null, EventArgs.Empty);
+            Control raman = View;
+            DataRow added = ViewField<DataTable>(raman, "seriesTable").Rows.Cast<DataRow>().Last();
+            int pattern = Field<int>("measurementPatternIndex");
+            Action<string> state = value =>
+            {
+                added["State"] = value;
+                raman.GetType().GetMethod("SeriesViewCellValueChanged").Invoke(raman, new object[] { "State", Convert.ToInt32(added["ID"]) });
+            };
+
+            state("LightBK");
+            Assert.True(form.MorphoControl.IsSetLightBK(pattern));
+            state("None");
+            Assert.False(form.MorphoControl.IsSetLightBK(pattern));
+        }
+
+        [Fact]
         public void TransposeWritesAnAutoSaveFileAsOneRowPerWavelengthBesideIt()
         {
             string file = Path.Combine(dir, "FX00000001_2026-12-15 10-00-00 000.txt");
