@@ -184,9 +184,6 @@ namespace SolbeRa
             
             try
             {
-                // Set inside the try, so the finally clears it even when the read fails or returns
-                // early.
-                SendSpectrumFlag = true;
                 bool readyFlag = false;
                 while (true)
                 {

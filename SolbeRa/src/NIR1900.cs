@@ -170,8 +170,6 @@ namespace SolbeRa
 
             try
             {
-                // Cleared in the finally on every exit path, including the early return.
-                SendSpectrumFlag = true;
                 bool readyFlag = false;
                 while (true)
                 {

@@ -176,9 +176,6 @@ namespace SolbeRa
             }
             try
             {
-               // Set inside the try so the finally always clears it, even on an early return or an
-               // exception.
-               SendSpectrumFlag = true;
                 bool ready;
                 int sleepTime;
                 while (true)

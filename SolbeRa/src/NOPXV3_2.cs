@@ -207,7 +207,6 @@ namespace SolbeRa
             }
             // The finally block always clears SendSpectrumFlag.
             try{
-            SendSpectrumFlag = true;
             bool comm = false;
             while (true)
             {

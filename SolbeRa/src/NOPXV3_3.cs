@@ -240,7 +240,6 @@ namespace SolbeRa
             // The finally block clears SendSpectrumFlag even if ReadData throws.
             try
             {
-                SendSpectrumFlag = true;
                 bool comm = false;
                 while (true)
                 {

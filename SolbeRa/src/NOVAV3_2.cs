@@ -202,7 +202,6 @@ namespace SolbeRa
             }
             try
             {
-                SendSpectrumFlag = true;
                 bool res;
                 int s_t;
                 while (true)

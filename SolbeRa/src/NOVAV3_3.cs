@@ -248,8 +248,6 @@ namespace SolbeRa
             }
             try
             {
-                // The finally block clears this flag even if ReadData throws.
-                SendSpectrumFlag = true;
                 bool comm = false;
                 while (true)
                 {
