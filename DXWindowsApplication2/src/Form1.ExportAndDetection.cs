@@ -331,6 +331,19 @@ namespace DXWindowsApplication2
         }
 
         /// <summary>
+        /// Closes the auto-save file of the run that just stopped, if one is open, so the next run
+        /// starts a new one only when saving is on.
+        /// </summary>
+        private void CloseSaveFile()
+        {
+            if (pf != null)
+            {
+                pf.closeBuffer();
+                pf = null;
+            }
+        }
+
+        /// <summary>
         /// Brings the selected page's series info up to date. The Matlab and Excel exports call
         /// this before reading GetSeriesInfoList.
         /// </summary>
@@ -377,11 +390,7 @@ namespace DXWindowsApplication2
                 // continuous detection has ended.
                 timer_dete.Stop();
                 morphoControl.StopContinueDetect(measurementPatternIndex);
-                if (pf != null)
-                {
-                    pf.closeBuffer();
-                    pf = null;
-                }
+                CloseSaveFile();
 
                 switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
                 {
@@ -585,11 +594,7 @@ namespace DXWindowsApplication2
 
                             timer_dete.Stop();
                             morphoControl.StopContinueDetect(measurementPatternIndex);
-                            if (pf != null)
-                            {
-                                pf.closeBuffer();
-                                pf = null;
-                            }
+                            CloseSaveFile();
 
                             switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
                             {
@@ -821,11 +826,7 @@ namespace DXWindowsApplication2
 
                             timer_multi.Stop();
                             morphoControl.StopContinueDetect(measurementPatternIndex);
-                            if (pf != null)
-                            {
-                                pf.closeBuffer();
-                                pf = null;
-                            }
+                            CloseSaveFile();
 
                             switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
                             {

@@ -140,11 +140,7 @@ namespace DXWindowsApplication2
                         chromaViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         break;
                 }
-                if (pf != null)
-                {
-                    pf.closeBuffer();
-                    pf = null;
-                }
+                CloseSaveFile();
 
                 // The count is read again from multiTimes here, so the next run uses whatever the
                 // editor holds at that point.
@@ -248,11 +244,7 @@ namespace DXWindowsApplication2
                             multiple.Enabled = true;
                             timer_smart.Stop();
                             morphoControl.StopContinueDetect(measurementPatternIndex);
-                            if (pf != null)
-                            {
-                                pf.closeBuffer();
-                                pf = null;
-                            }
+                            CloseSaveFile();
                             switch (viewTab.SelectedTabPage.Text.Substring(0, 4))
                             {
                                 case "Spec":
@@ -309,11 +301,7 @@ namespace DXWindowsApplication2
                         smart.Down = false;
                         timer_smart.Stop();
                         morphoControl.StopContinueDetect(measurementPatternIndex);
-                        if (pf != null)
-                        {
-                            pf.closeBuffer();
-                            pf = null;
-                        }
+                        CloseSaveFile();
                         spectrumViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         seriesRowChanged = false;
                         seriesView_FocusedRowChanged(null, null);
@@ -334,11 +322,7 @@ namespace DXWindowsApplication2
                         smart.Down = false;
                         timer_smart.Stop();
                         morphoControl.StopContinueDetect(measurementPatternIndex);
-                        if (pf != null)
-                        {
-                            pf.closeBuffer();
-                            pf = null;
-                        }
+                        CloseSaveFile();
                         ramanViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         seriesRowChanged = false;
                         seriesView_FocusedRowChanged(null, null);
@@ -379,11 +363,7 @@ namespace DXWindowsApplication2
                         smart.Down = false;
                         timer_smart.Stop();
                         morphoControl.StopContinueDetect(measurementPatternIndex);
-                        if (pf != null)
-                        {
-                            pf.closeBuffer();
-                            pf = null;
-                        }
+                        CloseSaveFile();
                         chromaViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         seriesRowChanged = false;
                         seriesView_FocusedRowChanged(null, null);
