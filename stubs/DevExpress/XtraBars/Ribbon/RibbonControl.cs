@@ -109,6 +109,13 @@ namespace DevExpress.XtraBars.Ribbon
             ShowSelectedPage();
         }
 
+        /// <summary>A hidden page's tab is not among the ribbon's controls, so the pages go here.</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) foreach (RibbonPage page in Pages) page.Dispose();
+            base.Dispose(disposing);
+        }
+
         void ShowSelectedPage()
         {
             RibbonPage page = Pages.FirstOrDefault(p => p.Ribbon == this && p.View == tabs.SelectedTab);
@@ -144,6 +151,12 @@ namespace DevExpress.XtraBars.Ribbon
                 view.Text = Text;
                 return view;
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) view?.Dispose();
+            base.Dispose(disposing);
         }
 
         /// <summary>Fills the tab with a strip of the visible groups' links, the first time only.</summary>
