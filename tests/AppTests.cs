@@ -24,14 +24,19 @@ namespace Tests
     [Collection("device")]
     public class AppTests : IDisposable
     {
-        readonly Form1 form;
-        readonly Start start;
+        Form1 form;
+        Start start;
         readonly string dir = Path.Combine(Path.GetTempPath(), "app-" + Guid.NewGuid().ToString("N"));
 
         public AppTests()
         {
             Directory.CreateDirectory(dir);
-            form = new Form1();
+            Open(() => new Form1());
+        }
+
+        void Open(Func<Form1> create)
+        {
+            form = create();
             start = new Start(form);
             start.Show();
             // Shown, and the start-up flash of the focused series is over, as before a user's first click.
@@ -39,11 +44,16 @@ namespace Tests
             Pump(() => form.Visible && !flash.Enabled);
         }
 
-        public void Dispose()
+        void Close()
         {
             form.MorphoControl.StopContinueDetect(0);
             form.Dispose();
             start.Dispose();
+        }
+
+        public void Dispose()
+        {
+            Close();
             Directory.Delete(dir, true);
         }
 
@@ -317,6 +327,21 @@ namespace Tests
             Assert.Equal(X / (X + Y + Z), Convert.ToDouble(row[7]), 3);
             Assert.Equal(Y / (X + Y + Z), Convert.ToDouble(row[8]), 3);
             Assert.InRange(Convert.ToDouble(row[27]), 2000, 10000);
+        }
+
+        [Fact]
+        public void TheChromaViewGivesEachSpectrometerItsOwnColourValues()
+        {
+            Close();
+            Open(() => MorphoControlTests.WithDevices(() => new Form1(), "FX FX00000001", "NOVA NOVA0001"));
+            Click("cieView_ItemClick");
+
+            Single();
+
+            DataRow[] rows = ViewField<DataTable>(View, "cieTable").Rows.Cast<DataRow>().ToArray();
+            Assert.Equal(2, rows.Length);
+            Assert.All(rows, row => Assert.True(Convert.ToDouble(row["X"]) > 0));
+            Assert.NotEqual(rows[0]["x"], rows[1]["x"]);
         }
 
         [Fact]

@@ -1957,22 +1957,27 @@ namespace DXWindowsApplication2
         }
 
         /// <summary>
-        /// Computes colour values for every working spectrometer. It writes them into that
-        /// spectrometer's cieTable row, stores them on its series and plots a point on the
+        /// Computes the colour values of working spectrometer index from mainForm.ciecount, which
+        /// the caller fills with that spectrometer's counts before each call. It writes them into
+        /// that spectrometer's cieTable row, stores them on its series and plots a point on the
         /// chromaticity diagram. selfIlluminant selects ChromaticitySelfLuminous over
         /// ChromaticityAlogrithm. barEditItem12 and barEditItem13 select the observer standard
         /// (1931 or 1964) and the illuminant (A or D65).
         /// </summary>
-        public void DrawCIEChart(bool selfIlluminant)
+        public void DrawCIEChart(bool selfIlluminant, int index)
         {
             // The flag is cleared here and set again at the end, so other code can tell whether a
-            // full pass has finished. If any step throws, it stays false.
+            // call has finished. If any step throws, it stays false.
             chromaViewDrawingFinish = false;
             // Series 0 of the diagram holds only the plotted points. Series 1 holds the locus
-            // loaded in InitChromaChartSeries.
-            cieChart.Series(0).Clear();
+            // loaded in InitChromaChartSeries. The callers go through the spectrometers in order,
+            // so the points are cleared at the first.
+            if (index == 0)
+                cieChart.Series(0).Clear();
             for (int i = 0; i < countOfWorkedSpectrometers; i++)
             {
+                if (i != index)
+                    continue;
                 int size = wavelenList[i].Length;
                 double[] counts = new double[size];
                 for (int j = 0; j < size; j++)

@@ -746,7 +746,7 @@ namespace DXWindowsApplication2
 
                                 // ciecount has been set for this spectrometer before its chart is
                                 // drawn. The chart is drawn once per spectrometer.
-                                chromaViewList[viewPageIndexList[selectedPageIndex]].DrawCIEChart(withLight);
+                                chromaViewList[viewPageIndexList[selectedPageIndex]].DrawCIEChart(withLight, i);
                             }
                             break;
                     }

@@ -83,7 +83,7 @@ namespace DXWindowsApplication2
                                 ciecount = operationModes.GetModeCounts(morphoControl.GetOriginCounts(measurementPatternIndex, spectrometersIndexList[i]));
                                 isEmission = false;
                             }
-                            chromaViewList[viewPageIndexList[selectedPageIndex]].DrawCIEChart(isEmission);
+                            chromaViewList[viewPageIndexList[selectedPageIndex]].DrawCIEChart(isEmission, i);
                         }
                         break;
                 }
@@ -135,7 +135,7 @@ namespace DXWindowsApplication2
                                 ciecount = operationModes.GetModeCounts(morphoControl.GetOriginCounts(measurementPatternIndex, spectrometersIndexList[i]));
                                 isEmission = false;
                             }
-                            chromaViewList[viewPageIndexList[selectedPageIndex]].DrawCIEChart(isEmission);
+                            chromaViewList[viewPageIndexList[selectedPageIndex]].DrawCIEChart(isEmission, i);
                         }
                         chromaViewList[viewPageIndexList[selectedPageIndex]].RefreshActiveSeriesInfo();
                         break;
@@ -351,7 +351,7 @@ namespace DXWindowsApplication2
                             ciecount = operationModes.GetModeCounts(morphoControl.GetOriginCounts(measurementPatternIndex, spectrometersIndexList[i]));
                             isEmission = false;
                         }
-                        chromaViewList[viewPageIndexList[selectedPageIndex]].DrawCIEChart(isEmission);
+                        chromaViewList[viewPageIndexList[selectedPageIndex]].DrawCIEChart(isEmission, i);
                     }
                     // The Chro view's timer is never switched on or off here, unlike the Spec and
                     // Rama branches.
