@@ -441,6 +441,40 @@ namespace Tests
         }
 
         [Fact]
+        public void RefreshFromTheSequenceTabPutsTheViewsBackToOrigin()
+        {
+            // a spectrum tab and a Raman tab in mBK, then the spectrum tab's sequence, selected
+            Single();
+            Click("allBK_ItemClick");
+            Mode("mBK");
+            Click("roman_ItemClick");
+            Click("addRaman_ItemClick");
+            Single();
+            Click("allBK_ItemClick");
+            Mode("mBK");
+            // the flash of the focused series is over, as before a user's next click
+            Action settle = () => Pump(() => !Field<System.Windows.Forms.Timer>("timer_flash").Enabled);
+            settle();
+            XtraTabControl tabs = Field<XtraTabControl>("viewTab");
+            tabs.SelectedTabPageIndex = 0;
+            WhenShown(f => f.GetType().Name == "EditWavelength", f =>
+            {
+                All(f).OfType<Button>().First(b => b.Text == "Add").PerformClick();
+                All(f).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+            Click("addTime_ItemClick");
+            settle();
+            Assert.Equal("WithoutBKPattern", form.MorphoControl.GetMeasurementPatternType(1));
+
+            Click("refresh_ItemClick");
+            settle();
+
+            Assert.Equal("OriginPattern", form.MorphoControl.GetMeasurementPatternType(0));
+            Assert.Equal("OriginPattern", form.MorphoControl.GetMeasurementPatternType(1));
+            Assert.Equal("Sequence View", tabs.SelectedTabPage.Text);
+        }
+
+        [Fact]
         public void SavedIrradianceCalibrationIsLoadedAndGivesTheLampBackInIrradianceMode()
         {
             TakeDarkThenLight();

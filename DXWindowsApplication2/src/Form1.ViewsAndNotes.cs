@@ -422,7 +422,7 @@ namespace DXWindowsApplication2
                         switch (tabName)
                         {
                             case "Spec":
-                                spectrumViewList[viewPageIndexList[selectedPageIndex]].SetTimerEnable(false);
+                                spectrumViewList[viewPageIndexList[i]].SetTimerEnable(false);
                                 spectrumViewList[viewPageIndexList[i]].SetMode(MeasurementPatternType.OriginPattern);
                                 spectrumViewList[viewPageIndexList[i]].ResetSeriesInfo();
                                 // yRange is overwritten for each reset tab, so the axis gets the
@@ -430,7 +430,7 @@ namespace DXWindowsApplication2
                                 yRange = spectrumViewList[viewPageIndexList[i]].GetYRange();
                                 break;
                             case "Rama":
-                                ramanViewList[viewPageIndexList[selectedPageIndex]].SetTimerEnable(false);
+                                ramanViewList[viewPageIndexList[i]].SetTimerEnable(false);
                                 ramanViewList[viewPageIndexList[i]].SetMode(MeasurementPatternType.OriginPattern);
                                 ramanViewList[viewPageIndexList[i]].ResetSeriesInfo();
                                 yRange = ramanViewList[viewPageIndexList[i]].GetYRange();
@@ -478,6 +478,10 @@ namespace DXWindowsApplication2
             {
                 chromaViewList[i].RefreshSpectrometers();
             }
+            // The views' new series rows moved the series focus and re-armed the flag; cleared
+            // again, it stops the flash they started at its first tick, which on the sequence tab
+            // would look up a spectrum series among the sequence series.
+            seriesRowChanged = false;
 
             for (int i = 0; i < countOfSpectrometers; i++)
             {
