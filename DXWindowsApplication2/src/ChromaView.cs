@@ -1974,10 +1974,8 @@ namespace DXWindowsApplication2
             // so the points are cleared at the first.
             if (index == 0)
                 cieChart.Series(0).Clear();
-            for (int i = 0; i < countOfWorkedSpectrometers; i++)
+            int i = index;
             {
-                if (i != index)
-                    continue;
                 int size = wavelenList[i].Length;
                 double[] counts = new double[size];
                 for (int j = 0; j < size; j++)
